@@ -72,14 +72,14 @@ namespace TelvaRia
                     case Keys.Control | Keys.Return:
                         {
                             // Each input box gets a fresh instance owned by this form and is shown
-                            // modeless. It reads what to edit from the static inputBoxType,
+                            // modeless. It reads what to edit from this form's inputBoxType,
                             // inputBoxX and inputBoxY fields, so they are set before Show. Type 2
                             // is opened by Ctrl+Enter.
                             this.inputBox = new inputBox();
                             (this.inputBox as Form).Owner = (this as Form);
-                            Form1.inputBoxType = 2;
-                            Form1.inputBoxY = this.Click_Cell_y;
-                            Form1.inputBoxX = this.Click_Cell_x;
+                            this.inputBoxType = 2;
+                            this.inputBoxY = this.Click_Cell_y;
+                            this.inputBoxX = this.Click_Cell_x;
                             (this.inputBox as Form).Show();
                             break;
                         }
@@ -89,9 +89,9 @@ namespace TelvaRia
                             // The '[' key opens the input box with type 3 at the current cell.
                             this.inputBox = new inputBox();
                             (this.inputBox as Form).Owner = (this as Form);
-                            Form1.inputBoxType = 3;
-                            Form1.inputBoxY = this.Click_Cell_y;
-                            Form1.inputBoxX = this.Click_Cell_x;
+                            this.inputBoxType = 3;
+                            this.inputBoxY = this.Click_Cell_y;
+                            this.inputBoxX = this.Click_Cell_x;
                             (this.inputBox as Form).Show();
                             break;
                         }
@@ -116,18 +116,18 @@ namespace TelvaRia
                             {
                                 this.inputBox = new inputBox();
                                 (this.inputBox as Form).Owner = (this as Form);
-                                Form1.inputBoxY = this.Click_Cell_y;
-                                Form1.inputBoxX = this.Click_Cell_x - 1;
-                                Form1.inputBoxType = 1;
+                                this.inputBoxY = this.Click_Cell_y;
+                                this.inputBoxX = this.Click_Cell_x - 1;
+                                this.inputBoxType = 1;
                                 (this.inputBox as Form).Show();
                             }
                             else
                             {
                                 this.inputBox = new inputBox();
                                 (this.inputBox as Form).Owner = (this as Form);
-                                Form1.inputBoxY = this.Click_Cell_y;
-                                Form1.inputBoxX = this.Click_Cell_x;
-                                Form1.inputBoxType = 1;
+                                this.inputBoxY = this.Click_Cell_y;
+                                this.inputBoxX = this.Click_Cell_x;
+                                this.inputBoxType = 1;
                                 (this.inputBox as Form).Show();
                             }
                             break;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using MetroFramework.Forms;
-using HpMSviewer;
 
 namespace TelvaRia
 {

@@ -12,61 +12,6 @@ namespace TelvaRia
 
     public partial class Form1 : MetroForm
     {
-        private Data_Table DT;
-        public string SaveFileDir;
-        public string SaveFileName;
-        public string DeviceName;
-        public bool[,] SelectCell;
-        public int[] Grid_Height_arr;
-        public int[,] Grid_Height_BF;
-        public string[,] Grid_State;
-        public string[,] Grid_Name;
-        public string[,] Grid_Symbol;
-        public bool[,] IsUse;
-        private ToolStripMenuItem 새프로젝트;
-        private ToolStripMenuItem 프로젝트저장ToolStripMenuItem;
-        private ToolStripMenuItem 다른이름으로저장ToolStripMenuItem;
-        private ToolStripMenuItem 복사CToolStripMenuItem;
-        private ToolStripMenuItem 삭제DToolStripMenuItem;
-        private ToolStripStatusLabel filename;
-        public List<string> Symbol;
-        public List<string> Symbol_Address;
-        public List<string> Symbol_Comment;
-        public string ToolName;
-        public int Grid_Default_Height;
-        public int Grid_x_Count;
-        public int Grid_x_Max;
-        public int Grid_Head_Number;
-        public int Grid_Last_Number;
-        public int Grid_End;
-        public int Click_Cell_x;
-        public int Click_Cell_y;
-        public int IsChanged;
-        public int Redo_Cnt;
-        public int Undo_Index;
-        public int[] UndoLength;
-        public int[] UndoCMD;
-        public int[] UndoPosX;
-        public int[] UndoPosY;
-        public string[] UndoGridCMD;
-        public int[] UndoGridHeight;
-        public string[] UndoGridText;
-        public bool[] UndoIsUse;
-        public string[] UndoGridSymbol;
-        public bool IsInvalidata;
-        public MetroScrollBar vScrollBar1;
-        public bool IsMonitor;
-        private List<int> CopyX;
-        private List<int> CopyY;
-        private List<string> CopyState;
-        private List<string> CopyName;
-        private List<string> CopySymbol;
-        private List<bool> CopyIsUse;
-        private List<int> CopyHeight;
-        public List<int> Select_x;
-        public List<int> Select_y;
-        public List<int> Fx;
-        public List<int> Fy;
 
         private void 재실행ToolStripMenuItem_Click(object sender, EventArgs e)
         {

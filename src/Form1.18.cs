@@ -5,9 +5,6 @@ using System.Media;
 
 using Microsoft.Win32;
 
-using TelvaRia.DB;
-using TelvaRia.Help;
-using TelvaRia.Setting;
 
 namespace TelvaRia
 {

@@ -17,7 +17,6 @@ using System.Security.Cryptography;
 using MetroFramework;
 using System.Diagnostics.Contracts;
 using System.Media;
-using TelvaRia._Classes;
 
 namespace TelvaRia
 {

@@ -10,17 +10,6 @@ namespace TelvaRia
 {
     public partial class Form1 : MetroForm
     {
-        /// <summary>
-        /// Block type text for each grid cell, indexed [row, column]. MnemonicFunc compares it
-        /// against the exact strings below to choose the instruction.
-        /// </summary>
-        public string[,] Grid_State;
-        /// <summary>
-        /// Operand or instance text for each grid cell, indexed [row, column] like Grid_State. An
-        /// empty string stands for an unset optional operand.
-        /// </summary>
-        public string[,] Grid_Name;
-        public TreeNode NO, ADD_I;
 
         /// <summary>
         /// Writes one text instruction for the function block whose cell is at row y, column x.

@@ -40,7 +40,7 @@ namespace TelvaRia
           
             // Program downloads assemble from the MPS folder. The firmware path below overwrites
             // both the folder and the file name before Download(true) runs.
-            AsmFileDir = Application.StartupPath + @"\MPS\" ;
+            AsmFileDir = Path.Combine(Application.StartupPath, "MPS") + Path.DirectorySeparatorChar;
             AsmFileName = "Transpose.$$$";
 
 

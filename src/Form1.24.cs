@@ -702,21 +702,21 @@ namespace TelvaRia
             Ramclear.C_Len = C_Len;
             Ramclear.T_Len = T_Len;
             Ramclear.P_Len = P_Len;
-            Ramclear.P1 = RamClear_P1;
-            Ramclear.P2 = RamClear_P2;
-            Ramclear.M1 = RamClear_M1;
-            Ramclear.M2 = RamClear_M2;
-            Ramclear.D1 = RamClear_D1;
-            Ramclear.D2 = RamClear_D2;
-            Ramclear.C1 = RamClear_C1;
-            Ramclear.C2 = RamClear_C2;
-            Ramclear.T1 = RamClear_T1;
-            Ramclear.T2 = RamClear_T2;
-            Ramclear.PCk.Checked = Pck;
-            Ramclear.MCk.Checked = Mck;
-            Ramclear.DCk.Checked = Dck;
-            Ramclear.CCk.Checked = Cck;
-            Ramclear.TCk.Checked = Tck;
+            Ramclear.PRegionFrom = RamClear_P1;
+            Ramclear.PRegionTo = RamClear_P2;
+            Ramclear.MemoryFrom = RamClear_M1;
+            Ramclear.MemoryTo = RamClear_M2;
+            Ramclear.DataFrom = RamClear_D1;
+            Ramclear.DataTo = RamClear_D2;
+            Ramclear.CodeFrom = RamClear_C1;
+            Ramclear.CodeTo = RamClear_C2;
+            Ramclear.TRegionFrom = RamClear_T1;
+            Ramclear.TRegionTo = RamClear_T2;
+            Ramclear.PRegionCheck.Checked = Pck;
+            Ramclear.MemoryCheck.Checked = Mck;
+            Ramclear.DataCheck.Checked = Dck;
+            Ramclear.CodeCheck.Checked = Cck;
+            Ramclear.TRegionCheck.Checked = Tck;
             Ramclear.ToolName = ToolName;
             Ramclear.dataType = TypeData;
             Ramclear.OK_Btn.Click += OK_Btn_Click;
@@ -725,30 +725,30 @@ namespace TelvaRia
         private void OK_Btn_Click(object sender, EventArgs e)
         {
             //범위 확인
-            if (Ramclear.PCk.Enabled && Ramclear.P2 < Ramclear.P1)
+            if (Ramclear.PRegionCheck.Enabled && Ramclear.PRegionTo < Ramclear.PRegionFrom)
             {
                 MessageBox.Show("P영역 범위오류 입니다", ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Ramclear.CP2.DroppedDown = true;
+                Ramclear.PRegionToBox.DroppedDown = true;
             }
-            else if (Ramclear.MCk.Enabled && Ramclear.M2 < Ramclear.M1)
+            else if (Ramclear.MemoryCheck.Enabled && Ramclear.MemoryTo < Ramclear.MemoryFrom)
             {
                 MessageBox.Show("M영역 범위오류 입니다", ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Ramclear.CM2.DroppedDown = true;
+                Ramclear.MemoryToBox.DroppedDown = true;
             }
-            else if (Ramclear.DCk.Enabled && Ramclear.D2 < Ramclear.D1)
+            else if (Ramclear.DataCheck.Enabled && Ramclear.DataTo < Ramclear.DataFrom)
             {
                 MessageBox.Show("D영역 범위오류 입니다", ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Ramclear.CD2.DroppedDown = true;
+                Ramclear.DataToBox.DroppedDown = true;
             }
-            else if (Ramclear.CCk.Enabled && Ramclear.C2 < Ramclear.C1)
+            else if (Ramclear.CodeCheck.Enabled && Ramclear.CodeTo < Ramclear.CodeFrom)
             {
                 MessageBox.Show("C영역 범위오류 입니다", ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Ramclear.CC2.DroppedDown = true;
+                Ramclear.CodeToBox.DroppedDown = true;
             }
-            else if (Ramclear.TCk.Enabled && Ramclear.T2 < Ramclear.T1)
+            else if (Ramclear.TRegionCheck.Enabled && Ramclear.TRegionTo < Ramclear.TRegionFrom)
             {
                 MessageBox.Show("T영역 범위오류 입니다", ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Ramclear.CT2.DroppedDown = true;
+                Ramclear.TRegionToBox.DroppedDown = true;
             }
             else
             {
@@ -756,39 +756,39 @@ namespace TelvaRia
                 // byte 10.
                 if (TypeData == 1)      //워드 단위
                 {
-                    RamClear_P1 = Ramclear.P1 * 2;
-                    RamClear_P2 = Ramclear.P2 * 2;
-                    RamClear_M1 = Ramclear.M1 * 2;
-                    RamClear_M2 = Ramclear.M2 * 2;
-                    RamClear_D1 = Ramclear.D1 * 2;
-                    RamClear_D2 = Ramclear.D2 * 2;
-                    RamClear_C1 = Ramclear.C1 * 2;
-                    RamClear_C2 = Ramclear.C2 * 2;
-                    RamClear_T1 = Ramclear.T1 * 2;
-                    RamClear_T2 = Ramclear.T2 * 2;
-                    Pck = Ramclear.PCk.Checked;
-                    Mck = Ramclear.MCk.Checked;
-                    Dck = Ramclear.DCk.Checked;
-                    Cck = Ramclear.CCk.Checked;
-                    Tck = Ramclear.TCk.Checked;
+                    RamClear_P1 = Ramclear.PRegionFrom * 2;
+                    RamClear_P2 = Ramclear.PRegionTo * 2;
+                    RamClear_M1 = Ramclear.MemoryFrom * 2;
+                    RamClear_M2 = Ramclear.MemoryTo * 2;
+                    RamClear_D1 = Ramclear.DataFrom * 2;
+                    RamClear_D2 = Ramclear.DataTo * 2;
+                    RamClear_C1 = Ramclear.CodeFrom * 2;
+                    RamClear_C2 = Ramclear.CodeTo * 2;
+                    RamClear_T1 = Ramclear.TRegionFrom * 2;
+                    RamClear_T2 = Ramclear.TRegionTo * 2;
+                    Pck = Ramclear.PRegionCheck.Checked;
+                    Mck = Ramclear.MemoryCheck.Checked;
+                    Dck = Ramclear.DataCheck.Checked;
+                    Cck = Ramclear.CodeCheck.Checked;
+                    Tck = Ramclear.TRegionCheck.Checked;
                 }
                 else
                 {
-                    RamClear_P1 = Ramclear.P1;
-                    RamClear_P2 = Ramclear.P2;
-                    RamClear_M1 = Ramclear.M1;
-                    RamClear_M2 = Ramclear.M2;
-                    RamClear_D1 = Ramclear.D1;
-                    RamClear_D2 = Ramclear.D2;
-                    RamClear_C1 = Ramclear.C1;
-                    RamClear_C2 = Ramclear.C2;
-                    RamClear_T1 = Ramclear.T1;
-                    RamClear_T2 = Ramclear.T2;
-                    Pck = Ramclear.PCk.Checked;
-                    Mck = Ramclear.MCk.Checked;
-                    Dck = Ramclear.DCk.Checked;
-                    Cck = Ramclear.CCk.Checked;
-                    Tck = Ramclear.TCk.Checked;
+                    RamClear_P1 = Ramclear.PRegionFrom;
+                    RamClear_P2 = Ramclear.PRegionTo;
+                    RamClear_M1 = Ramclear.MemoryFrom;
+                    RamClear_M2 = Ramclear.MemoryTo;
+                    RamClear_D1 = Ramclear.DataFrom;
+                    RamClear_D2 = Ramclear.DataTo;
+                    RamClear_C1 = Ramclear.CodeFrom;
+                    RamClear_C2 = Ramclear.CodeTo;
+                    RamClear_T1 = Ramclear.TRegionFrom;
+                    RamClear_T2 = Ramclear.TRegionTo;
+                    Pck = Ramclear.PRegionCheck.Checked;
+                    Mck = Ramclear.MemoryCheck.Checked;
+                    Dck = Ramclear.DataCheck.Checked;
+                    Cck = Ramclear.CodeCheck.Checked;
+                    Tck = Ramclear.TRegionCheck.Checked;
                 }
                 Ramclear.Dispose();
                 Option_Save(2);

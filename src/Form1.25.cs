@@ -222,12 +222,12 @@ namespace TelvaRia
             try
             {
                 // TelvaRia\\MPS가 설치된 시자표시줄 위치
-                AsmFileDir = Application.StartupPath + "\\MPS\\";
+                AsmFileDir = Path.Combine(Application.StartupPath, "MPS") + Path.DirectorySeparatorChar;
                 AsmFileName = "Transpose.$$$";
                 // When compiling fails, the first unused cell in row order is taken as the fault
                 // position, its connected cells are marked as the selection, and the view scrolls
                 // to it.
-                if (!Compile())
+                if (!Compile(false))
                 {
                     bool Exitfor = false;
                     // fill the Grid with the number of y

@@ -12,45 +12,7 @@ namespace TelvaRia
     #region Publics
     public partial class Form1 : MetroForm
     {
-        public string SaveFileDir;
-        public string SaveFileName;
-
-        private ToolStripMenuItem RecentOpen1;
-        private ToolStripMenuItem RecentOpen2;
-        private ToolStripMenuItem RecentOpen3;
-        private ToolStripMenuItem RecentOpen4;
-        private ToolStripMenuItem RecentOpen5;
-        public bool[,] SelectCell;
-        public string[,] Grid_State;
-        public TreeNode NO, ADD_I;
         #endregion
-        private ToolStripMenuItem 새프로젝트;
-        private ToolStripButton F2_Btn;
-        private ToolStripButton F3_Btn;
-        private ToolStripButton F5_Btn;
-        private ToolStripButton F6_Btn;
-        private ToolStripButton SetBtn;
-        private ToolStripButton ResetBtn;
-        private ToolStripButton F9_Btn;
-        private ToolStripButton F10_Btn;
-        private ToolStripButton F11_Btn;
-        private ToolStripButton F12_Btn;
-        private ToolStripStatusLabel filename;
-        public ToolStrip toolStrip1;
-        private Focus LostFocus;
-        public SerialPort _serialPort;
-        public int Grid_y_Count, Grid_Head_Number, Grid_Last_Number, Grid_End, Click_Cell_x, Click_Cell_y, IsChanged, Redo_Cnt;
-        public bool IsInvalidata;
-        public MetroFramework.Controls.MetroScrollBar vScrollBar1;
-        public MetroFramework.Controls.MetroScrollBar xScroll;
-        public bool IsMonitor;
-        bool ShiftPress;
-        bool CtrlPress;
-        public List<int> Select_x;
-        public List<int> Select_y;
-        public List<int> Fx;
-        public List<int> Fy;
-        public bool IsDownloading;
 
         #region 최근파일
         private void RecentOpen1_Click(object sender, EventArgs e)

@@ -14,7 +14,6 @@ using System.Runtime.InteropServices;
 using System.Security.Principal;
 using Microsoft.Win32;
 using System.Drawing.Text;
-using Shell32;
 
 namespace TelvaRia
 {
@@ -34,7 +33,6 @@ namespace TelvaRia
         /// closes, or the next open may reuse a disposed form.
         /// </summary>
         public Finder Finder_Form=null;
-        public IOSetup IOSetup_Form = null;
         #endregion
 
         #region Ram and Ram Clear
