@@ -17,29 +17,29 @@ namespace TelvaRia
         #region 최근파일
         private void RecentOpen1_Click(object sender, EventArgs e)
         {
-            // Menu captions carry a two-character prefix in front of the path, which is stripped
-            // before opening.
-            recentopen(RecentOpen1.Text.Remove(0, 2));
+            // Menu captions carry a three-character prefix ("1. ") in front of the path, which is
+            // stripped before opening.
+            recentopen(RecentOpen1.Text.Remove(0, 3));
         }
 
         private void RecentOpen2_Click(object sender, EventArgs e)
         {
-            recentopen(RecentOpen2.Text.Remove(0, 2));
+            recentopen(RecentOpen2.Text.Remove(0, 3));
         }
 
         private void RecentOpen3_Click(object sender, EventArgs e)
         {
-            recentopen(RecentOpen3.Text.Remove(0, 2));
+            recentopen(RecentOpen3.Text.Remove(0, 3));
         }
 
         private void RecentOpen4_Click(object sender, EventArgs e)
         {
-            recentopen(RecentOpen4.Text.Remove(0, 2));
+            recentopen(RecentOpen4.Text.Remove(0, 3));
         }
 
         private void RecentOpen5_Click(object sender, EventArgs e)
         {
-            recentopen(RecentOpen5.Text.Remove(0, 2));
+            recentopen(RecentOpen5.Text.Remove(0, 3));
         }
 
         private void recentopen(string openfile)
