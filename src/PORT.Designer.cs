@@ -18,9 +18,9 @@ namespace TelvaRia
             this.MethodLb = new System.Windows.Forms.Label();
             this.MethodCb = new MetroFramework.Controls.MetroComboBox();
             this.IpLb = new System.Windows.Forms.Label();
-            this.IpTb = new System.Windows.Forms.TextBox();
+            this.IpTb = new MetroFramework.Controls.MetroTextBox();
             this.IpPortLb = new System.Windows.Forms.Label();
-            this.IpPortTb = new System.Windows.Forms.TextBox();
+            this.IpPortTb = new MetroFramework.Controls.MetroTextBox();
             this.DnPortLb = new System.Windows.Forms.Label();
             this.DnPortCb = new MetroFramework.Controls.MetroComboBox();
             this.SerialTab = new MetroFramework.Controls.MetroTabControl();
@@ -60,6 +60,7 @@ namespace TelvaRia
             this.IpTb.Name = "IpTb";
             this.IpTb.Size = new System.Drawing.Size(200, 20);
             this.IpTb.TabIndex = 1;
+            this.IpTb.Theme = MetroFramework.MetroThemeStyle.Dark;
             // 
             // IpPortLb
             // 
@@ -73,6 +74,7 @@ namespace TelvaRia
             this.IpPortTb.Name = "IpPortTb";
             this.IpPortTb.Size = new System.Drawing.Size(200, 20);
             this.IpPortTb.TabIndex = 2;
+            this.IpPortTb.Theme = MetroFramework.MetroThemeStyle.Dark;
             // 
             // DnPortLb
             // 
@@ -158,6 +160,7 @@ namespace TelvaRia
             this.Controls.Add(this.SerialTab);
             this.Controls.Add(this.OkBtn);
             this.Controls.Add(this.CancleBtn);
+            this.ForeColor = System.Drawing.Color.White;
             this.Name = "PORT";
             this.Resizable = false;
             this.Text = "Communication Port";
@@ -171,9 +174,9 @@ namespace TelvaRia
         private System.Windows.Forms.Label MethodLb;
         private MetroFramework.Controls.MetroComboBox MethodCb;
         private System.Windows.Forms.Label IpLb;
-        private System.Windows.Forms.TextBox IpTb;
+        private MetroFramework.Controls.MetroTextBox IpTb;
         private System.Windows.Forms.Label IpPortLb;
-        private System.Windows.Forms.TextBox IpPortTb;
+        private MetroFramework.Controls.MetroTextBox IpPortTb;
         private System.Windows.Forms.Label DnPortLb;
         private MetroFramework.Controls.MetroComboBox DnPortCb;
         private MetroFramework.Controls.MetroTabControl SerialTab;

@@ -1,8 +1,10 @@
 using System;
+using System.Drawing;
 using System.IO.Ports;
 using System.Net;
 using System.Windows.Forms;
 using MetroFramework;
+using MetroFramework.Controls;
 using MetroFramework.Forms;
 
 namespace TelvaRia
@@ -67,23 +69,23 @@ namespace TelvaRia
         private void AddChannel(int i, int baud, int dataBit, StopBits stopBit, Parity parity, string mode, int slave, string[] labels)
         {
             TabPage page = SerialTab.TabPages[i];
-            BaudCb[i] = new ComboBox();
+            BaudCb[i] = new MetroComboBox { Theme = MetroThemeStyle.Dark };
             BaudCb[i].Items.AddRange(new object[] { "2400", "4800", "9600", "19200", "38400", "57600", "115200" });
             BaudCb[i].Text = baud.ToString();
-            DataBitCb[i] = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            DataBitCb[i] = new MetroComboBox { Theme = MetroThemeStyle.Dark, DropDownStyle = ComboBoxStyle.DropDownList };
             DataBitCb[i].Items.AddRange(new object[] { "5", "6", "7", "8" });
             if (!DataBitCb[i].Items.Contains(dataBit.ToString())) DataBitCb[i].Items.Add(dataBit.ToString());
             DataBitCb[i].SelectedItem = dataBit.ToString();
-            StopBitCb[i] = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            StopBitCb[i] = new MetroComboBox { Theme = MetroThemeStyle.Dark, DropDownStyle = ComboBoxStyle.DropDownList };
             StopBitCb[i].Items.AddRange(Enum.GetNames(typeof(StopBits)));
             StopBitCb[i].SelectedItem = stopBit.ToString();
-            ParityCb[i] = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            ParityCb[i] = new MetroComboBox { Theme = MetroThemeStyle.Dark, DropDownStyle = ComboBoxStyle.DropDownList };
             ParityCb[i].Items.AddRange(Enum.GetNames(typeof(Parity)));
             ParityCb[i].SelectedItem = parity.ToString();
-            ModeCb[i] = new ComboBox();
+            ModeCb[i] = new MetroComboBox { Theme = MetroThemeStyle.Dark };
             ModeCb[i].Items.Add("Normal");
             ModeCb[i].Text = mode;
-            SlaveUd[i] = new NumericUpDown { Minimum = 0, Maximum = 255, Value = Math.Max(0, Math.Min(255, slave)) };
+            SlaveUd[i] = new NumericUpDown { Minimum = 0, Maximum = 255, Value = Math.Max(0, Math.Min(255, slave)), ForeColor = Color.Black };
 
             Control[] inputs = { BaudCb[i], DataBitCb[i], StopBitCb[i], ParityCb[i], ModeCb[i], SlaveUd[i] };
             for (int row = 0; row < inputs.Length; row++)
@@ -109,8 +111,8 @@ namespace TelvaRia
         }
 
         /// <summary>
-        /// Hands back only values the program reads again: an IP address, a port number and
-        /// whole numbers for the baud rates; otherwise the dialog stays open with a message.
+        /// Hands back only values the program reads again: an IP address, a port number and a
+        /// whole number for each baud rate; otherwise the dialog stays open with a message.
         /// </summary>
         private void OkBtn_Click(object sender, EventArgs e)
         {
@@ -133,7 +135,7 @@ namespace TelvaRia
             }
             for (int i = 0; i < 3; i++)
             {
-                if (!int.TryParse(BaudCb[i].Text.Trim(), out baud[i]) || baud[i] <= 0)
+                if (!int.TryParse(BaudCb[i].Text.Trim(), out baud[i]))
                 {
                     SerialTab.SelectedIndex = i;
                     MetroMessageBox.Show(this, korean ? "\r\n통신 속도가 올바르지 않습니다." : "\r\nInvalid baudrate.", Main.ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TelvaRia;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Drives the program as a user does: one UI thread for every window, the main window made as
+/// Program.Main makes it, menu items clicked, keys pressed, and each message box or dialog that
+/// opens answered and recorded.
+/// </summary>
+public static class Ui
+{
+    static Control invoker;
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    /// <summary>Texts of the message boxes answered so far.</summary>
+    public static readonly List<string> Messages = new List<string>();
+    /// <summary>What the next message boxes are answered with.</summary>
+    public static DialogResult Reply = DialogResult.OK;
+    /// <summary>Answers a dialog other than a message box; false leaves it open.</summary>
+    public static Func<Form, bool> Dialog = f => false;
+
+    public static string Dir { get { return Application.StartupPath; } }
+
+    /// <summary>Runs the action on the UI thread while open dialogs are answered.</summary>
+    public static void Run(Action action)
+    {
+        if (invoker == null)
+        {
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread t = new Thread(() =>
+            {
+                invoker = new Control();
+                invoker.CreateControl();
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) => AnswerDialogs();
+                answer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.IsBackground = true;
+            t.Start();
+            ready.WaitOne();
+        }
+        Exception error = null;
+        invoker.Invoke(new Action(() => { try { action(); } catch (Exception e) { error = e; } }));
+        if (error != null) throw new Exception(error.Message, error);
+    }
+
+    static void AnswerDialogs()
+    {
+        foreach (Form form in new List<Form>(Forms()))
+        {
+            if (form.GetType().Name == "MessageBoxForm")
+            {
+                Messages.Add(((string)Field(form, "msgbox_text")).Trim());
+                form.DialogResult = Reply;
+                form.Close();
+            }
+            else if (form.Modal && Dialog(form)) { }
+        }
+    }
+
+    static IEnumerable<Form> Forms()
+    {
+        foreach (Form f in Application.OpenForms) yield return f;
+    }
+
+    /// <summary>Pumps the message loop for a while, so timers, sockets and threads can answer.</summary>
+    public static void Wait(int ms, Func<bool> until = null)
+    {
+        DateTime end = DateTime.Now.AddMilliseconds(ms);
+        while (DateTime.Now < end && (until == null || !until()))
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+    }
+
+    /// <summary>The main window as Program.Main creates it, shown.</summary>
+    public static Form1 Start(string dir = null, string file = null)
+    {
+        Form1 main = new Form1(dir, file);
+        main.Show();
+        Wait(300);
+        return main;
+    }
+
+    public static void Close(Form1 main)
+    {
+        main.IsChanged = 0;
+        main.IsMonitor = false;
+        main.Close();
+        main.Dispose();
+    }
+
+    /// <summary>A clean folder state: no settings file, no recent list.</summary>
+    public static void Clean()
+    {
+        foreach (string f in new[] { "TELVARIA.INI", "recentopen.dll", "Mnemonic.txt" })
+            File.Delete(Path.Combine(Dir, f));
+        Messages.Clear();
+        Reply = DialogResult.OK;
+        Dialog = f => false;
+    }
+
+    public static object Field(object o, string name)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, All);
+            if (f != null) return f.GetValue(o);
+        }
+        throw new MissingFieldException(o.GetType().Name, name);
+    }
+
+    public static void SetField(object o, string name, object value)
+    {
+        o.GetType().GetField(name, All).SetValue(o, value);
+    }
+
+    public static object Call(object o, string name, params object[] args)
+    {
+        return o.GetType().GetMethod(name, All).Invoke(o, args);
+    }
+
+    /// <summary>Clicks a menu item or toolbar button of the window by its field name.</summary>
+    public static void Click(object form, string item)
+    {
+        ((ToolStripItem)Field(form, item)).PerformClick();
+    }
+
+    /// <summary>Presses a key, with its modifiers, in the ladder grid.</summary>
+    public static void Key(Form1 main, Keys keys)
+    {
+        Message msg = Message.Create(main.Handle, 0x100, IntPtr.Zero, IntPtr.Zero);
+        object[] args = { msg, keys };
+        typeof(Form1).GetMethod("ProcessCmdKey", All).Invoke(main, args);
+    }
+
+    /// <summary>Places an element with its key at a cell and names it through the input box.</summary>
+    public static void Place(Form1 main, int y, int x, Keys key, string name)
+    {
+        main.Click_Cell_y = y;
+        main.Click_Cell_x = x;
+        Key(main, key);
+        if (name != null) Name(main, y, x, name);
+    }
+
+    /// <summary>Types a name into the input box of a cell and presses OK.</summary>
+    public static void Name(Form1 main, int y, int x, string name)
+    {
+        main.Click_Cell_y = y;
+        main.Click_Cell_x = x;
+        Key(main, Keys.Return);
+        Form box = (Form)Field(main, "inputBox");
+        ((Control)Field(box, "InputTb")).Text = name;
+        ((Button)Field(box, "metroButton1")).PerformClick();
+    }
+
+    /// <summary>The form of the given type that the program has opened.</summary>
+    public static T Open<T>() where T : Form
+    {
+        foreach (Form f in Forms()) if (f is T) return (T)f;
+        return null;
+    }
+}
