@@ -39,12 +39,15 @@ namespace TelvaRia
         #region Finder 폼 / 버튼 / 체크박스 / 콤보박스
         private void Change_btn_Click(object sender, EventArgs e)      //바꾸기 버튼
         {
+            // Removing the history entry that equals the text can clear the text with it, so both
+            // texts are kept aside and put back.
+            string find = Finder_Combo.Text, change = Change_combo.Text;
             //Finder_Combo.전체목록==플마 콤보.전체목록일 때 플마 콤보 인덱스 지우기
             for (int i = 0; i < Finder_Combo.Items.Count; i++)
             {
                 // Comparison is exact and case-sensitive, so entries differing only in case stay
                 // as separate history items.
-                if (Finder_Combo.Text == Finder_Combo.Items[i].ToString())
+                if (find == Finder_Combo.Items[i].ToString())
                 {
                     Finder_Combo.Items.RemoveAt(i);
                 }
@@ -55,12 +58,13 @@ namespace TelvaRia
             // text "a" become [b, c] after the removal, then [a, b, c] here.
             Finder_Combo.Items.CopyTo(arry, 0);
             Finder_Combo.Items.Clear();
-            Finder_Combo.Items.Add(Finder_Combo.Text);
+            Finder_Combo.Items.Add(find);
             Finder_Combo.Items.AddRange(arry);
+            Finder_Combo.Text = find;
             //찾을 내용과 마찬가지
             for (int i = 0; i < Change_combo.Items.Count; i++)
             {
-                if (Change_combo.Text == Change_combo.Items[i].ToString())
+                if (change == Change_combo.Items[i].ToString())
                 {
                     Change_combo.Items.RemoveAt(i);
                 }
@@ -68,15 +72,17 @@ namespace TelvaRia
             arry = new object[Change_combo.Items.Count];
             Change_combo.Items.CopyTo(arry, 0);
             Change_combo.Items.Clear();
-            Change_combo.Items.Add(Change_combo.Text);
+            Change_combo.Items.Add(change);
             Change_combo.Items.AddRange(arry);
+            Change_combo.Text = change;
         }
         private void Find_btn_Click(object sender, EventArgs e)         //찾기 버튼
         {
+            string find = Finder_Combo.Text;
             //Finder_Combo.전체목록==플마 콤보.전체목록일 때 플마 콤보 인덱스 지우기
             for (int i = 0; i < Finder_Combo.Items.Count; i++)
             {
-                if (Finder_Combo.Text == Finder_Combo.Items[i].ToString())
+                if (find == Finder_Combo.Items[i].ToString())
                 {
                     Finder_Combo.Items.RemoveAt(i);
                 }
@@ -85,8 +91,9 @@ namespace TelvaRia
             var arry = new object[Finder_Combo.Items.Count];
             Finder_Combo.Items.CopyTo(arry, 0);
             Finder_Combo.Items.Clear();
-            Finder_Combo.Items.Add(Finder_Combo.Text);
+            Finder_Combo.Items.Add(find);
             Finder_Combo.Items.AddRange(arry);
+            Finder_Combo.Text = find;
         }
         /// <summary>
         /// KeyPreview is on, so an Escape typed inside either combo box also reaches this

@@ -403,7 +403,7 @@ namespace TelvaRia
                         // On the starting row the search begins right after the clicked cell. For
                         // example, with the click at x=3, j jumps from 0 to 4. When the click is
                         // in the last column, the rest of that row is skipped.
-                        if (i == Click_Cell_y && j < Click_Cell_x) { j = Click_Cell_x + 1; if (Click_Cell_x == Grid_x_Count - 1) { break; } }
+                        if (i == Click_Cell_y && j <= Click_Cell_x) { j = Click_Cell_x + 1; if (Click_Cell_x == Grid_x_Count - 1) { break; } }
                         if (Grid_Name[i, j] != null)
                         {
                             // When Ck_Case is unchecked, both sides are lowercased before
@@ -495,7 +495,7 @@ namespace TelvaRia
                         // On the starting row the upward search begins just left of the clicked
                         // cell. When the click is in column 0, nothing is left on that row, so the
                         // search moves to the row above.
-                        if (i == Click_Cell_y && j > Click_Cell_x) { j = Click_Cell_x - 1; if (Click_Cell_x == 0) { break; } }
+                        if (i == Click_Cell_y && j >= Click_Cell_x) { j = Click_Cell_x - 1; if (Click_Cell_x == 0) { break; } }
                         if (Grid_Name[i, j] != null)
                         {
                             if (Finder_Form.Ck_Case.Checked == false)
@@ -587,7 +587,7 @@ namespace TelvaRia
                 {
                     for (int j = 0; j < Grid_x_Count; j++)
                     {
-                        if (i == Click_Cell_y && j < Click_Cell_x) { j = Click_Cell_x + 1; if (Click_Cell_x == Grid_x_Count - 1) { break; } }
+                        if (i == Click_Cell_y && j <= Click_Cell_x) { j = Click_Cell_x + 1; if (Click_Cell_x == Grid_x_Count - 1) { break; } }
                         if (Grid_Name[i, j] != null)
                         {
                             if (Finder_Form.Ck_Case.Checked == false)
@@ -677,7 +677,7 @@ namespace TelvaRia
                 {
                     for (int j = Grid_x_Count - 1; j >= 0; j--)
                     {
-                        if (i == Click_Cell_y && j > Click_Cell_x) { j = Click_Cell_x - 1; if (Click_Cell_x == 0) { break; } }
+                        if (i == Click_Cell_y && j >= Click_Cell_x) { j = Click_Cell_x - 1; if (Click_Cell_x == 0) { break; } }
                         if (Grid_Name[i, j] != null)
                         {
                             if (Finder_Form.Ck_Case.Checked == false)

@@ -26,7 +26,7 @@ namespace TelvaRia
                         {
                             if (i == Click_Cell_y)
                             {
-                                if (j < Click_Cell_x)
+                                if (j <= Click_Cell_x)
                                 {
                                     // On the starting row, skip to the column right after the
                                     // clicked cell, so the clicked cell itself is never replaced
@@ -144,7 +144,7 @@ namespace TelvaRia
                         {
                             if (i == Click_Cell_y)
                             {
-                                if (j > Click_Cell_x)
+                                if (j >= Click_Cell_x)
                                 {
                                     // The mirror of the forward skip: on the starting row, start
                                     // at the column just left of the clicked cell.

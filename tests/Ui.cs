@@ -49,7 +49,15 @@ public static class Ui
             ready.WaitOne();
         }
         Exception error = null;
-        invoker.Invoke(new Action(() => { try { action(); } catch (Exception e) { error = e; } }));
+        invoker.Invoke(new Action(() =>
+        {
+            try { action(); }
+            catch (Exception e) { error = e; }
+            // A failed test leaves no window behind for the next one.
+            foreach (Form f in new List<Form>(Forms()))
+                if (f is Form1) Close((Form1)f);
+                else if (f.Visible) f.Close();
+        }));
         if (error != null) throw new Exception(error.Message, error);
     }
 
@@ -156,12 +164,43 @@ public static class Ui
     /// <summary>Types a name into the input box of a cell and presses OK.</summary>
     public static void Name(Form1 main, int y, int x, string name)
     {
+        Type(main, y, x, Keys.Return, name);
+    }
+
+    /// <summary>Opens the input box at a cell with its key (Enter, Ctrl+Enter or '['), types
+    /// the text and presses OK.</summary>
+    public static void Type(Form1 main, int y, int x, Keys key, string text)
+    {
         main.Click_Cell_y = y;
         main.Click_Cell_x = x;
-        Key(main, Keys.Return);
+        Key(main, key);
         Form box = (Form)Field(main, "inputBox");
-        ((Control)Field(box, "InputTb")).Text = name;
+        ((Control)Field(box, "InputTb")).Text = text;
         ((Button)Field(box, "metroButton1")).PerformClick();
+    }
+
+    /// <summary>Answers a file dialog by typing the path and pressing Open or Save.</summary>
+    public static Func<Form, bool> FileDialog(string path)
+    {
+        return form =>
+        {
+            object dialog = Field(form, "owner");
+            if (!(dialog is FileDialog)) return false;
+            ((Control)Field(dialog, "fileNameComboBox")).Text = path;
+            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+            return true;
+        };
+    }
+
+    /// <summary>Presses the button with this caption in a window.</summary>
+    public static bool Press(Control window, string caption)
+    {
+        foreach (Control c in window.Controls)
+        {
+            if (c is Button && c.Text == caption) { ((Button)c).PerformClick(); return true; }
+            if (Press(c, caption)) return true;
+        }
+        return false;
     }
 
     /// <summary>The form of the given type that the program has opened.</summary>
