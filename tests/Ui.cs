@@ -53,10 +53,12 @@ public static class Ui
         {
             try { action(); }
             catch (Exception e) { error = e; }
-            // A failed test leaves no window behind for the next one.
+            // A failed test leaves no window behind for the next one: the dialogs first, then
+            // the main windows that own them.
+            foreach (Form f in new List<Form>(Forms()))
+                if (!(f is Form1)) f.Hide();
             foreach (Form f in new List<Form>(Forms()))
                 if (f is Form1) Close((Form1)f);
-                else if (f.Visible) f.Close();
         }));
         if (error != null) throw new Exception(error.Message, error);
     }

@@ -1,0 +1,97 @@
+using System.IO;
+using System.Windows.Forms;
+using TelvaRia;
+using Xunit;
+
+public class TableTests
+{
+    static Form1 Start()
+    {
+        Ui.Clean();
+        return Ui.Start();
+    }
+
+    static void Cell(DataGridView grid, int row, int column, string value)
+    {
+        while (grid.RowCount <= row + 1) grid.Rows.Add();
+        grid[column, row].Value = value;
+        Ui.Call(grid, "OnCellEndEdit", new DataGridViewCellEventArgs(column, row));
+    }
+
+    [Fact]
+    public void SymbolTableNamesAnAddressAndRefusesAWrongOne()
+    {
+        Ui.Run(() =>
+        {
+            Form1 main = Start();
+            Ui.Place(main, 0, 0, Keys.F2, "M00");
+            Ui.Click(main, "심볼테이블ToolStripMenuItem");
+            Symbol_Table table = Ui.Open<Symbol_Table>();
+            DataGridView grid = (DataGridView)Ui.Field(table, "SymbolGrid");
+            Cell(grid, 0, 0, "M00");
+            Cell(grid, 0, 1, "START");
+            Cell(grid, 1, 0, "Q99");
+            Cell(grid, 1, 1, "STOP");
+            ((Button)Ui.Field(table, "OK_Btn")).PerformClick();
+            Assert.Contains("작성한 심볼에 문제가 있습니다", Ui.Messages);
+            Assert.Empty(main.Symbol);
+
+            grid.Rows.RemoveAt(1);
+            ((Button)Ui.Field(table, "OK_Btn")).PerformClick();
+            Assert.Equal(new[] { "START" }, main.Symbol.ToArray());
+            Assert.Equal(new[] { "M00" }, main.Symbol_Address.ToArray());
+            Assert.Equal("START", main.Grid_Symbol[0, 0]);
+            table.Close();
+            Ui.Close(main);
+        });
+    }
+
+    [Fact]
+    public void UsedDataMarksTheBitsTheLadderUses()
+    {
+        Ui.Run(() =>
+        {
+            Form1 main = Start();
+            Ui.Place(main, 0, 0, Keys.F2, "M12");
+            Ui.Place(main, 0, 5, Keys.F9, "M25");
+            Ui.Click(main, "Use_Data_Menu");
+            Use_Data used = Ui.Open<Use_Data>();
+            Assert.Equal(1 << 4, used.Use_M[1]);
+            Assert.Equal(1 << 1, used.Use_M[3]);
+            Assert.Equal(0, used.Use_M[0]);
+            used.Close();
+            Ui.Close(main);
+        });
+    }
+
+    [Fact]
+    public void DataTableSavesAndOpensItsRows()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "telvaria-tests", "table.dt");
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.Delete(path);
+        Ui.Run(() =>
+        {
+            Form1 main = Start();
+            Ui.Click(main, "DataTable_Menu");
+            Data_Table table = Ui.Open<Data_Table>();
+            Cell(table.DGV, 0, 0, "D0");
+            Cell(table.DGV, 1, 0, "M12");
+            Cell(table.DGV, 2, 0, "nothing");
+            Assert.Equal("WORD", table.DGV[2, 0].Value);
+            Assert.Equal("BIT", table.DGV[2, 1].Value);
+            Assert.Equal("Wrong Name", table.DGV[0, 2].ErrorText);
+
+            Ui.Dialog = Ui.FileDialog(path);
+            Ui.Click(table, "DtSaveBtn");
+            Assert.Equal("D0,M12,nothing", File.ReadAllText(path));
+            Ui.Click(table, "DtNewBtn");
+            Assert.Null(table.DGV[0, 0].Value);
+            Ui.Click(table, "DtOpenBtn");
+            Assert.Equal("M12", table.DGV[0, 1].Value);
+            Assert.Equal("BIT", table.DGV[2, 1].Value);
+            table.Hide();
+            Ui.Close(main);
+        });
+    }
+}
