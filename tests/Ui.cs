@@ -205,10 +205,29 @@ public static class Ui
         return false;
     }
 
-    /// <summary>The form of the given type that the program has opened.</summary>
+    /// <summary>The settings file beside the exe, decrypted, as "key value" records.</summary>
+    public static string Settings(Form1 main)
+    {
+        return main.Decrypt(File.ReadAllLines(Path.Combine(Dir, "TELVARIA.INI"))[0]).Replace("$$/", "\n");
+    }
+
+    /// <summary>Chooses the device in the device dialog and presses OK.</summary>
+    public static void Device(Form1 main, string device)
+    {
+        Click(main, "iOToolStripMenuItem");
+        sDevice dialog = Open<sDevice>();
+        ComboBox list = (ComboBox)Field(dialog, device.StartsWith("MPA") ? "MpaDeviceCb" : "MpsDeviceCb");
+        if (device.StartsWith("MPA")) ((TabControl)Field(dialog, "DeviceTab")).SelectedIndex = 1;
+        else ((TabControl)Field(dialog, "DeviceTab")).SelectedIndex = 0;
+        list.SelectedItem = device;
+        ((Button)Field(dialog, "OkBtn")).PerformClick();
+    }
+
+    /// <summary>The window of the given type that the program opened last and shows.</summary>
     public static T Open<T>() where T : Form
     {
-        foreach (Form f in Forms()) if (f is T) return (T)f;
-        return null;
+        T open = null;
+        foreach (Form f in Forms()) if (f is T && f.Visible) open = (T)f;
+        return open;
     }
 }
