@@ -6,6 +6,7 @@
 #
 #   controller.py PORT [--version A.B.C] [--mem ADDR=HEXBYTES ...] [--dump FILE]
 #
+# PORT 0 takes a free port; the first line printed names it.
 # --mem sets start values in RAM, e.g. --mem 0x0500=3412 puts 34 at 0x0500 and 12 at 0x0501.
 # --dump writes the program-memory image as Intel HEX each time a download ends.
 import argparse, socket, threading
@@ -102,7 +103,7 @@ server = socket.socket(socket.AF_INET, socket.SOCK_STREAM)
 server.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
 server.bind(("127.0.0.1", opt.port))
 server.listen(8)
-print("controller stand-in listening on 127.0.0.1:%d" % opt.port, flush=True)
+print("controller stand-in listening on 127.0.0.1:%d" % server.getsockname()[1], flush=True)
 while True:
     c, _ = server.accept()
     c.setsockopt(socket.IPPROTO_TCP, socket.TCP_NODELAY, 1)

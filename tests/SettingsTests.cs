@@ -100,7 +100,8 @@ public class SettingsTests
             ((TextBox)Ui.Field(port, "IpPortTb")).Text = "70000";
             ((Button)Ui.Field(port, "OkBtn")).PerformClick();
             Assert.False(port.IsDisposed);
-            Assert.Equal(2, Ui.Messages.Count);
+            Assert.Contains("IP 주소가 올바르지 않습니다.", Ui.Messages);
+            Assert.Contains("IP 포트가 올바르지 않습니다.", Ui.Messages);
             Assert.Equal("127.0.0.1", main.IpAdr.ToString());
             Ui.Call(port, "ProcessCmdKey", new Message(), Keys.Escape);
             Assert.True(port.IsDisposed);

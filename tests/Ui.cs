@@ -104,8 +104,12 @@ public static class Ui
 
     public static void Close(Form1 main)
     {
+        Data_Table table = (Data_Table)Field(main, "DT");
+        if (table.IsMonitor) Click(table, "Menu_Monitor");
+        if (main.IsMonitor) Click(main, "Monitoring_Btn");
+        // Replies still on their way finish the last monitoring round.
+        Wait(1500, () => ((List<int>)Field(main, "MT_Tx")).Count == 0);
         main.IsChanged = 0;
-        main.IsMonitor = false;
         main.Close();
         main.Dispose();
     }
