@@ -53,12 +53,12 @@ public static class Ui
         {
             try { action(); }
             catch (Exception e) { error = e; }
-            // A failed test leaves no window behind for the next one: the dialogs first, then
-            // the main windows that own them.
-            foreach (Form f in new List<Form>(Forms()))
-                if (!(f is Form1)) f.Hide();
+            // No window is left behind for the next test, shown or hidden: the main windows,
+            // then the dialogs they leave.
             foreach (Form f in new List<Form>(Forms()))
                 if (f is Form1) Close((Form1)f);
+            foreach (Form f in new List<Form>(Forms()))
+                f.Dispose();
         }));
         if (error != null) throw new Exception(error.Message, error);
     }
