@@ -36,6 +36,9 @@ namespace TelvaRia
             StringFormat draw_format = new StringFormat();
             draw_format.LineAlignment = StringAlignment.Center;
             draw_format.Alignment = StringAlignment.Center;
+            // Mono's libgdiplus clips printed text to its layout rectangle in the wrong units and
+            // drops every label below the first rows; the rectangles are sized to the text anyway.
+            draw_format.FormatFlags = StringFormatFlags.NoClip;
             Graphics graph = e.Graphics;
 
             // This is the lift used for labels above a block's top cell. It is 35 less than the

@@ -53,11 +53,15 @@ namespace TelvaRia
             // afterwards. Without the detach, each preview would add another handler and every
             // page would be drawn more than once.
             pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
+            // Mono's preview leaves its own print controller on the document, so later prints
+            // would only draw another preview; the document gets its controller back.
+            PrintController controller = pd.PrintController;
             
             ppDlg.Document = pd; // 인쇄미리보기 다이얼로그의 문서를 pd로
             ppDlg.ShowDialog();
 
             pd.PrintPage -= new PrintPageEventHandler(pd_PrintPage);
+            pd.PrintController = controller;
         }
 
         #endregion

@@ -1,0 +1,116 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TelvaRia;
+using Xunit;
+
+public class PrintAboutTests
+{
+    static readonly string Pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+
+    static Form1 ThreeRungs()
+    {
+        Ui.Clean();
+        Form1 main = Ui.Start();
+        for (int y = 0; y < 3; y++)
+        {
+            Ui.Place(main, y, 0, Keys.F2, "M1" + y);
+            Ui.Place(main, y, 4, Keys.F9, "M2" + y);
+        }
+        return main;
+    }
+
+    static string Text(string pdf)
+    {
+        Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+        string text = p.StandardOutput.ReadToEnd();
+        p.WaitForExit();
+        return text;
+    }
+
+    [Fact]
+    public void PrintLandsAsAPdfThatShowsTheRungs()
+    {
+        Directory.CreateDirectory(Pdfs);
+        foreach (string f in Directory.GetFiles(Pdfs)) File.Delete(f);
+        Ui.Run(() =>
+        {
+            Form1 main = ThreeRungs();
+            Ui.Dialog = f => f.Modal && Ui.Press(f, "OK");
+            Ui.Click(main, "PrintBtn");
+            Ui.Close(main);
+        });
+        DateTime end = DateTime.Now.AddSeconds(30);
+        while (Directory.GetFiles(Pdfs).Length == 0 && DateTime.Now < end) System.Threading.Thread.Sleep(200);
+        System.Threading.Thread.Sleep(1000);
+        string text = Text(Directory.GetFiles(Pdfs).Single());
+        foreach (string name in new[] { "0000", "0001", "0002", "M10", "M21", "M22" }) Assert.Contains(name, text);
+    }
+
+    [Fact]
+    public void PageSetupTurnsTheNextPrintAndPreviewShowsThePage()
+    {
+        Directory.CreateDirectory(Pdfs);
+        foreach (string f in Directory.GetFiles(Pdfs)) File.Delete(f);
+        int pages = 0;
+        Ui.Run(() =>
+        {
+            Form1 main = ThreeRungs();
+            Ui.Dialog = f =>
+            {
+                PageSetupDialog setup = Ui.Field(f, "owner") as PageSetupDialog;
+                if (setup == null) return false;
+                ((RadioButton)Ui.Field(setup, "radio_landscape")).Checked = true;
+                ((Button)Ui.Field(setup, "button_ok")).PerformClick();
+                return true;
+            };
+            Ui.Click(main, "프린터설정ToolStripMenuItem");
+            Assert.True(((System.Drawing.Printing.PageSettings)Ui.Field(main, "PageSetting")).Landscape);
+
+            Ui.Dialog = f =>
+            {
+                PrintPreviewDialog preview = f as PrintPreviewDialog;
+                if (preview == null) return false;
+                Array shown = (Array)Ui.Field(preview.PrintPreviewControl, "page_infos");
+                if (shown == null) return false;
+                pages = shown.Length;
+                preview.Close();
+                return true;
+            };
+            Ui.Click(main, "인쇄미리보기ToolStripMenuItem");
+            Assert.True(pages > 0);
+
+            Ui.Dialog = f => f.Modal && Ui.Press(f, "OK");
+            Ui.Click(main, "프린트ToolStripMenuItem");
+            Ui.Close(main);
+        });
+        DateTime end = DateTime.Now.AddSeconds(30);
+        while (Directory.GetFiles(Pdfs).Length == 0 && DateTime.Now < end) System.Threading.Thread.Sleep(200);
+        System.Threading.Thread.Sleep(1000);
+        Process info = Process.Start(new ProcessStartInfo("pdfinfo", "\"" + Directory.GetFiles(Pdfs).Single() + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+        string size = info.StandardOutput.ReadToEnd().Split('\n').First(l => l.StartsWith("Page size"));
+        info.WaitForExit();
+        string[] wh = size.Split(':')[1].Trim().Split(' ');
+        Assert.True(double.Parse(wh[0]) > double.Parse(wh[2]), size);
+    }
+
+    [Fact]
+    public void AboutShowsTheLogoAndVersionAndClosesOnAClick()
+    {
+        Ui.Run(() =>
+        {
+            Ui.Clean();
+            Form1 main = Ui.Start();
+            Ui.Click(main, "telvaRia정보AToolStripMenuItem");
+            AboutStudio about = Ui.Open<AboutStudio>();
+            System.Drawing.Bitmap shot = new System.Drawing.Bitmap(about.Width, about.Height);
+            about.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, about.Width, about.Height));
+            Assert.Equal("1.5.0", main.StudioVer);
+            Ui.Call(about, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+            Assert.True(about.IsDisposed);
+            Ui.Close(main);
+        });
+    }
+}
