@@ -116,6 +116,41 @@ public class ControllerTests
         });
     }
 
+    [Fact]
+    public void CompileTranslatesBranchesEdgesAndVerticalBlocks()
+    {
+        Ui.Run(() =>
+        {
+            Ui.Clean();
+            Form1 main = Ui.Start();
+            Ui.Device(main, "MPS-8A4R(T)");
+            Ui.Place(main, 0, 0, Keys.F2, "M0");
+            Ui.Place(main, 0, 0, Keys.F6, null);
+            Ui.Place(main, 1, 0, Keys.F2, "M1");
+            Ui.Place(main, 0, 1, Keys.F11, null);
+            Ui.Place(main, 0, 2, Keys.F10, null);
+            Ui.Place(main, 0, 5, Keys.F9, "M2");
+            Ui.Place(main, 3, 0, Keys.F2, "M3");
+            Ui.Type(main, 3, 2, Keys.Control | Keys.Return, "ADD_I");
+            Ui.Name(main, 4, 1, "D0");
+            Ui.Name(main, 5, 1, "7");
+            Ui.Name(main, 4, 3, "D2");
+            main.AsmFileDir = Mps + Path.DirectorySeparatorChar;
+            main.AsmFileName = "Transpose.$$$";
+            Assert.True(main.Compile(), string.Join("/", Ui.Messages));
+            string[] mnemonic = File.ReadAllLines(Path.Combine(Ui.Dir, "Mnemonic.txt")).Where(l => l != "").ToArray();
+            Assert.Equal(new[] { "LOAD M0", "OR M1" }, mnemonic.Take(2));
+            Assert.Contains(mnemonic, l => l.StartsWith("PE #_EDGE"));
+            Assert.Contains("NOT", mnemonic);
+            Assert.Contains("CALL ADD_I IN1:D0,IN2:7,OUT:D2", mnemonic);
+            string asm = File.ReadAllText(Path.Combine(Mps, "Transpose.$$$"));
+            Assert.Contains("; OR M1\n\tLDS R24, M+0\n\tBST R24, 1", asm);
+            Assert.Contains("\tSTS D+4, R16\n\tSTS D+5, R17\n", asm);
+            Assert.NotEmpty(Controller.Hex(Assemble()));
+            Ui.Close(main);
+        });
+    }
+
     static string Memory(Form1 main)
     {
         Ui.Messages.Clear();
