@@ -274,7 +274,7 @@ public class ControllerTests
                 Ui.Click(main, "Monitoring_Btn");
                 Assert.True(main.IsMonitor);
                 Func<int, int, string> shown = (y, x) => { Ui.Call(main, "WhatType", y, x); return (string)Ui.Call(main, "MakeMtValue", y, x); };
-                Ui.Wait(3000, () => shown(0, 5) == "TRUE");
+                Ui.Wait(3000, () => shown(0, 5) == "TRUE" && shown(5, 2) == "-2" && shown(3, 2) == "300");
                 Assert.Equal("TRUE", shown(0, 5));        // coil M2
                 Assert.Equal("FALSE", shown(0, 1));       // contact M1
                 Assert.Equal("-2", shown(5, 2));          // D0 of the ADD block
