@@ -5,7 +5,6 @@ using System.Media;
 
 using Microsoft.Win32;
 
-
 namespace TelvaRia
 {
     public partial class Form1 : MetroFramework.Forms.MetroForm
