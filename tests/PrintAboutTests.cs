@@ -22,19 +22,28 @@ public class PrintAboutTests
         return main;
     }
 
-    static string Text(string pdf)
+    static void ClearPdfs()
     {
-        Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-        string text = p.StandardOutput.ReadToEnd();
+        Directory.CreateDirectory(Pdfs);
+        foreach (string f in Directory.GetFiles(Pdfs)) File.Delete(f);
+    }
+
+    /// <summary>What a poppler tool prints about the one PDF the printer wrote.</summary>
+    static string Printed(string tool, string args)
+    {
+        DateTime end = DateTime.Now.AddSeconds(30);
+        while (Directory.GetFiles(Pdfs).Length == 0 && DateTime.Now < end) System.Threading.Thread.Sleep(200);
+        System.Threading.Thread.Sleep(1000);
+        Process p = Process.Start(new ProcessStartInfo(tool, "\"" + Directory.GetFiles(Pdfs).Single() + "\" " + args) { UseShellExecute = false, RedirectStandardOutput = true });
+        string output = p.StandardOutput.ReadToEnd();
         p.WaitForExit();
-        return text;
+        return output;
     }
 
     [Fact]
     public void PrintLandsAsAPdfThatShowsTheRungs()
     {
-        Directory.CreateDirectory(Pdfs);
-        foreach (string f in Directory.GetFiles(Pdfs)) File.Delete(f);
+        ClearPdfs();
         Ui.Run(() =>
         {
             Form1 main = ThreeRungs();
@@ -42,18 +51,14 @@ public class PrintAboutTests
             Ui.Click(main, "PrintBtn");
             Ui.Close(main);
         });
-        DateTime end = DateTime.Now.AddSeconds(30);
-        while (Directory.GetFiles(Pdfs).Length == 0 && DateTime.Now < end) System.Threading.Thread.Sleep(200);
-        System.Threading.Thread.Sleep(1000);
-        string text = Text(Directory.GetFiles(Pdfs).Single());
+        string text = Printed("pdftotext", "-");
         foreach (string name in new[] { "0000", "0001", "0002", "M10", "M21", "M22" }) Assert.Contains(name, text);
     }
 
     [Fact]
     public void PageSetupTurnsTheNextPrintAndPreviewShowsThePage()
     {
-        Directory.CreateDirectory(Pdfs);
-        foreach (string f in Directory.GetFiles(Pdfs)) File.Delete(f);
+        ClearPdfs();
         int pages = 0;
         Ui.Run(() =>
         {
@@ -86,12 +91,7 @@ public class PrintAboutTests
             Ui.Click(main, "프린트ToolStripMenuItem");
             Ui.Close(main);
         });
-        DateTime end = DateTime.Now.AddSeconds(30);
-        while (Directory.GetFiles(Pdfs).Length == 0 && DateTime.Now < end) System.Threading.Thread.Sleep(200);
-        System.Threading.Thread.Sleep(1000);
-        Process info = Process.Start(new ProcessStartInfo("pdfinfo", "\"" + Directory.GetFiles(Pdfs).Single() + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-        string size = info.StandardOutput.ReadToEnd().Split('\n').First(l => l.StartsWith("Page size"));
-        info.WaitForExit();
+        string size = Printed("pdfinfo", "").Split('\n').First(l => l.StartsWith("Page size"));
         string[] wh = size.Split(':')[1].Trim().Split(' ');
         Assert.True(double.Parse(wh[0]) > double.Parse(wh[2]), size);
     }
