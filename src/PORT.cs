@@ -90,9 +90,9 @@ namespace TelvaRia
             Control[] inputs = { BaudCb[i], DataBitCb[i], StopBitCb[i], ParityCb[i], ModeCb[i], SlaveUd[i] };
             for (int row = 0; row < inputs.Length; row++)
             {
-                page.Controls.Add(new Label { Text = labels[row], Location = new System.Drawing.Point(10, 12 + row * 30), Size = new System.Drawing.Size(130, 20) });
-                inputs[row].Location = new System.Drawing.Point(150, 10 + row * 30);
-                inputs[row].Size = new System.Drawing.Size(180, 20);
+                page.Controls.Add(new Label { Text = labels[row], Location = new Point(10, 12 + row * 30), Size = new Size(130, 20) });
+                inputs[row].Location = new Point(150, 10 + row * 30);
+                inputs[row].Size = new Size(180, 20);
                 page.Controls.Add(inputs[row]);
             }
         }
