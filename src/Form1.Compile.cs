@@ -112,11 +112,7 @@ namespace TelvaRia
                     }
                     bool not = rest.StartsWith("NOT ");
                     if (!LoadBit(not ? rest.Remove(0, 4) : rest, asm)) return false;
-                    if (not)
-                    {
-                        asm.Add("\tLDI R16, 1");
-                        asm.Add("\tEOR R17, R16");
-                    }
+                    if (not) Invert("R17", asm);
                     if (word[0] == "LOAD")
                     {
                         if (rungStarted) PushResult(asm);
@@ -125,8 +121,7 @@ namespace TelvaRia
                     else asm.Add("\t" + word[0] + " R2, R17");
                     break;
                 case "NOT":
-                    asm.Add("\tLDI R16, 1");
-                    asm.Add("\tEOR R2, R16");
+                    Invert("R2", asm);
                     break;
                 case "PUSH":
                     PushResult(asm);
@@ -356,10 +351,18 @@ namespace TelvaRia
             asm.Add("\tBST R2, 0");
             asm.Add("\tBLD R16, " + bit);
             asm.Add("\tSTS " + adr + ", R16");
-            asm.Add("\tLDI R16, 1");
-            asm.Add(rising ? "\tEOR R17, R16" : "\tEOR R2, R16");
+            Invert(rising ? "R17" : "R2", asm);
             asm.Add("\tAND R2, R17");
             return true;
+        }
+
+        /// <summary>
+        /// Turns the 0 or 1 in a register into its opposite.
+        /// </summary>
+        private void Invert(string reg, List<string> asm)
+        {
+            asm.Add("\tLDI R16, 1");
+            asm.Add("\tEOR " + reg + ", R16");
         }
 
         private void PushResult(List<string> asm)
