@@ -280,11 +280,11 @@ namespace TelvaRia
         {
             IsType = "";
             if (!VarToAdr(operand).normal) return null;
+            string[] bytes = { Byte_Name0, Byte_Name1, Byte_Name2, Byte_Name3 };
             if (Load_CMD == "LDI ")
             {
-                string[] name = { Byte_Name0, Byte_Name1, Byte_Name2, Byte_Name3 };
                 for (int b = 0; b < 4; b++)
-                    asm.Add(IsType == "BIT" && b > 0 ? "\tCLR R" + (reg + b) : "\t" + Load_CMD + "R" + (reg + b) + ", " + name[b]);
+                    asm.Add(IsType == "BIT" && b > 0 ? "\tCLR R" + (reg + b) : "\t" + Load_CMD + "R" + (reg + b) + ", " + bytes[b]);
                 return new string[0];
             }
             if (IsType == "BIT")
@@ -300,7 +300,6 @@ namespace TelvaRia
             }
             int width = IsType == "BYTE" ? 1 : IsType == "WORD" ? 2 : IsType == "DWORD" ? 4 : 0;
             if (width == 0 || Byte_Name0 == null) return null;
-            string[] bytes = new string[] { Byte_Name0, Byte_Name1, Byte_Name2, Byte_Name3 };
             Array.Resize(ref bytes, width);
             for (int b = 0; b < width; b++) asm.Add("\t" + Load_CMD + "R" + (reg + b) + ", " + bytes[b]);
             for (int b = width; b < 4; b++)
