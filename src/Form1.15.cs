@@ -403,8 +403,12 @@ namespace TelvaRia
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     // Starting a fresh project first may show the save prompt. If the user cancels
-                    // it, the old grid stays loaded, but loading still goes ahead.
+                    // it, IsChanged stays set and nothing is opened over the old grid.
                     this.새프로젝트_Click(this.새프로젝트, new EventArgs());
+                    if (this.IsChanged != 0)
+                    {
+                        return;
+                    }
                     this.SaveFileDir = Path.GetDirectoryName(dialog.FileName) + @"\";
                     this.SaveFileName = Path.GetFileName(dialog.FileName);
                     this.Option_Load();

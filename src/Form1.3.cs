@@ -45,8 +45,10 @@ namespace TelvaRia
         private void recentopen(string openfile)
         {
             // Resets the editor through the new-project handler first, so the file being opened
-            // never merges into the current grid.
+            // never merges into the current grid; a cancelled save prompt leaves IsChanged set
+            // and opens nothing.
             새프로젝트_Click(새프로젝트, new EventArgs());
+            if (IsChanged != 0) return;
             #region 초기화
 
             // SaveFileDir always ends with a backslash, because other code joins it directly with

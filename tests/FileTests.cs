@@ -72,6 +72,30 @@ public class FileTests
     }
 
     [Fact]
+    public void CancelOnTheSavePromptOpensNothing()
+    {
+        string path = Project("alpha.mpl");
+        Ui.Run(() =>
+        {
+            Ui.Clean();
+            Form1 main = Ui.Start();
+            Rung(main, 0, "P0", "M2");
+            Ui.Dialog = Ui.FileDialog(path);
+            Ui.Click(main, "다른이름으로저장ToolStripMenuItem");
+            Ui.Reply = DialogResult.No;
+            Ui.Click(main, "새프로젝트");
+            Rung(main, 3, "P7", "M7");
+            Ui.Reply = DialogResult.Cancel;
+            Ui.Key(main, Keys.Control | Keys.O);
+            Assert.Contains("변경된 프로그램을 저장하시겠습니까?", Ui.Messages);
+            Assert.Equal("", main.Grid_Name[0, 0]);
+            Assert.Equal("P7", main.Grid_Name[3, 0]);
+            Assert.Equal("TELVARIA.INI", main.SaveFileName);
+            Ui.Close(main);
+        });
+    }
+
+    [Fact]
     public void RecentFileOpensThatProjectAndListsEachPathOnce()
     {
         string first = Project("first.mpl"), second = Project("second.mpl");
