@@ -556,6 +556,8 @@ namespace TelvaRia
         /// </summary>
         public void Undo(int Command, int Posx, int Posy, int Length)//MainPage의 실행방식을 나타내는 함수이다. 
         {
+            // Every recorded edit drops the redo steps, so a redo never replays entries it wrote.
+            Redo_Cnt = 0;
             for (int i = 0; i < Length; i++)
             {
                 // The buffers are used as a ring of 100000 slots. The index wraps to 0 instead of

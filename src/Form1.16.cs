@@ -799,6 +799,13 @@ namespace TelvaRia
                     int[,] CheckArray = new int[,] { { deletArray[i][0, 0],deletArray[i][0, 1] + 1} };
                     if(!deletArray.Contains(CheckArray,f1))
                     {
+                        // A filled cell in the last column has no column to move into.
+                        if (CheckArray[0, 1] >= Grid_x_Count &&
+                            (Grid_State[deletArray[i][0, 0], deletArray[i][0, 1]] != "" || Grid_Name[deletArray[i][0, 0], deletArray[i][0, 1]] != ""))
+                        {
+                            Is_blocked = true;
+                            break;
+                        }
                         // A vertical line at the destination blocks the move when the moving cell
                         // is itself a vertical line, a block, or a coil.
                         if(Grid_State[CheckArray[0,0],CheckArray[0,1]] == "yLine" ||

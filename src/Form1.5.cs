@@ -1311,10 +1311,11 @@ namespace TelvaRia
                              null, nY, nX);
                     break;
 
-                // An unknown name writes nothing and shows no dialog. The caller gets a text
-                // saying the entered function name is wrong, which differs from both "" and
+                // An unknown name writes nothing. The user is told that the entered function
+                // name is wrong, and the caller gets that text, which differs from both "" and
                 // NotSpace.
                 default:
+                    MetroMessageBox.Show(this, "\r\n   입력하신 펑션의 이름이 잘못되었습니다.", ToolName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return "입력하신 펑션의 이름이 잘못되었습니다.";
             }
             // "" is the success result and is only reached after a block has been placed.

@@ -18,7 +18,10 @@ namespace TelvaRia
                 int Len = 0;
                 // Clicks left of or above the grid origin hit no cell, so they exit before any
                 // selection state or menu is touched.
-                int dx = e.X - Grid_Zero_x;
+                // When scrolled, the grid is drawn Grid_Head_Width + 1 pixels further left (the
+                // header is not kept on screen), so the click is shifted by as much.
+                int ex = e.X + (xScroll.Visible && xScroll.Value > 0 ? Grid_Head_Width + 1 : 0);
+                int dx = ex - Grid_Zero_x;
                 int dy = e.Y - Grid_Zero_y;
                 if (dx < 0 || dy < 0)
                     return;
@@ -28,7 +31,7 @@ namespace TelvaRia
                     {
                         // Both bounds use <=, so a pixel on a shared border matches the earlier
                         // column or row first.
-                        if ((e.X >= ((j * Grid_Width) + Grid_Zero_x)) && (e.X <= ((j * Grid_Width) + Grid_Zero_x + Grid_Width))
+                        if ((ex >= ((j * Grid_Width) + Grid_Zero_x)) && (ex <= ((j * Grid_Width) + Grid_Zero_x + Grid_Width))
                             && (e.Y >= (Len + Grid_Zero_y)) && (e.Y <= Len + Grid_Height_arr[i + Grid_Head_Number] + Grid_Zero_y))
                         {
                             IsClick = true;
@@ -363,11 +366,13 @@ namespace TelvaRia
                     Len += Grid_Height_arr[j];
                 }
                 //Right의 Scroll Bar Visible 여부에 따른 X 좌표 Drag 시작 위치 검색
-                if (e.X < ClientSize.Width - vScrollBar1.Width && e.X > Grid_Zero_x)
+                // The same shift as in MouseDown when the grid is scrolled.
+                int ex = e.X + (xScroll.Visible && xScroll.Value > 0 ? Grid_Head_Width + 1 : 0);
+                if (e.X < ClientSize.Width - vScrollBar1.Width && ex > Grid_Zero_x)
                 {
                     for (int i = 0; i < Grid_x_Count; i++)
                     {
-                        if (e.X >= (i * Grid_Width) + Grid_Zero_x && e.X <= (i * Grid_Width) + Grid_Zero_x + Grid_Width)
+                        if (ex >= (i * Grid_Width) + Grid_Zero_x && ex <= (i * Grid_Width) + Grid_Zero_x + Grid_Width)
                         {
                             DragX = i + xScroll.Value;
                             tf2 = true;

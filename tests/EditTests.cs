@@ -50,6 +50,9 @@ public class EditTests
             Ui.Type(main, 3, 2, Keys.Control | Keys.Return, "add_i");
             Assert.Equal("[ADD_I]EN", main.Grid_State[3, 2]);
             Assert.Empty(Ui.Messages);
+            Ui.Type(main, 5, 0, Keys.OemOpenBrackets, "FOO 1 2");
+            Assert.Equal(new[] { "입력하신 펑션의 이름이 잘못되었습니다." }, Ui.Messages);
+            Assert.Equal("", main.Grid_State[5, 0]);
             Ui.Close(main);
         });
     }
@@ -97,6 +100,16 @@ public class EditTests
             Assert.Equal("NO", main.Grid_State[0, 0]);
             Ui.Key(main, Keys.Control | Keys.Y);
             Assert.Equal("M0", main.Grid_Name[0, 0]);
+
+            // A rename after two undos drops their redo steps.
+            Ui.Place(main, 0, 1, Keys.F9, "M1");
+            Ui.Key(main, Keys.Control | Keys.Z);
+            Ui.Key(main, Keys.Control | Keys.Z);
+            Ui.Name(main, 0, 0, "M7");
+            Ui.Key(main, Keys.Control | Keys.Y);
+            Assert.Equal("M7", main.Grid_Name[0, 0]);
+            Assert.Equal("", main.Grid_Name[0, 1]);
+            Assert.Equal("", main.Grid_State[0, 1]);
             Ui.Close(main);
         });
     }
@@ -167,6 +180,15 @@ public class EditTests
             Assert.Equal("M0", main.Grid_Name[0, 0]);
             Assert.Equal("M1", main.Grid_Name[0, 1]);
             Assert.Equal("", main.Grid_Name[0, 2]);
+
+            // A coil in the last column has nowhere to go, so the insert is refused.
+            int last = main.Grid_x_Count - 1;
+            Ui.Place(main, 3, 0, Keys.F2, "M2");
+            Ui.Place(main, 3, last, Keys.F9, "M7");
+            Select(main, 3, 5);
+            Ui.Key(main, Keys.Control | Keys.Insert);
+            Assert.Equal("Coil", main.Grid_State[3, last]);
+            Assert.Equal("M7", main.Grid_Name[3, last]);
             Ui.Close(main);
         });
     }
@@ -210,6 +232,15 @@ public class EditTests
             Assert.Equal(top + 1, main.Grid_Head_Number);
             main.vScrollBar1.Value = 0;
             Assert.Equal(0, main.Grid_Head_Number);
+
+            // Scrolled right, the grid is drawn from Grid_Zero_x - Grid_Head_Width on; a click on
+            // the third column drawn selects that cell.
+            main.Width = main.Grid_Zero_x + 8 * main.Grid_Width;
+            main.xScroll.Value = 3;
+            int px = main.Grid_Zero_x - main.Grid_Head_Width + 2 * main.Grid_Width + 10;
+            Ui.Call(main, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, px, main.Grid_Zero_y + 10, 0));
+            Ui.Call(main, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, px, main.Grid_Zero_y + 10, 0));
+            Assert.Equal(5, main.Click_Cell_x);
             Ui.Close(main);
         });
     }
