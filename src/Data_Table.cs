@@ -119,9 +119,6 @@ namespace TelvaRia
             // columns, so the Modify column fills the rest.
             DGV.Columns[4].Width = ClientSize.Width - (DGV.Columns[0].Width + DGV.Columns[1].Width + DGV.Columns[2].Width + DGV.Columns[3].Width + DGV.Columns[4].Width) + DGV.Columns[4].Width;
 
-            // The grid starts with one row so there is a cell to type into.
-            DGV.Rows.Add();
-
             DGV.Columns[2].ReadOnly = true;
 
             DGV.RowHeadersVisible = false;
@@ -131,6 +128,12 @@ namespace TelvaRia
             DGV.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
 
             DGV.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
+            // Rows are made tall enough for the cell font, which Mono neither sizes them for nor
+            // draws text in a shorter row; the first row is added after the sizing mode, which
+            // Mono applies to the rows already there.
+            DGV.RowTemplate.Height = 30;
+            // The grid starts with one row so there is a cell to type into.
+            DGV.Rows.Add();
 
             this.Controls.Add(DGV);
 
@@ -244,6 +247,13 @@ namespace TelvaRia
         {
             try
             {
+                // Under Mono a value typed into the new row reaches its cell only after this
+                // event, when the row is added, so the row is checked then.
+                if (DGV.Rows[e.RowIndex].IsNewRow)
+                {
+                    BeginInvoke(new Action(() => { if (!DGV.Rows[e.RowIndex].IsNewRow) DGV_CellEndEdit(sender, e); }));
+                    return;
+                }
                 if (e.ColumnIndex == 0)
                 {
                     // Clearing the address deletes the whole row.

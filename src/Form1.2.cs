@@ -406,7 +406,6 @@ namespace TelvaRia
             }
 
             // Add Ladder Tool Box
-            Lanuage_Changed();
 
             TreeNode nd1 = new TreeNode("-| |- [F2]", 1, 1) { Name = "NO" };
             TreeNode nd2 = new TreeNode("-|/|- [F3]", 1, 1) { Name = "NC" };
@@ -590,8 +589,9 @@ namespace TelvaRia
             fileToolStripMenuItem.DropDownItems.Add(RecentOpen5);
             RecentOpen5.Click += new System.EventHandler(this.RecentOpen5_Click);
 
-            // Load Option
+            // Load Option, then show the menus in the loaded language.
             Option_Load();
+            Lanuage_Changed();
             TV_ToolBox.Font = new System.Drawing.Font(iFont, 10F,System.Drawing.FontStyle.Bold);
             statusStrip1.BackColor = Color.FromArgb(17, 17, 17);
             

@@ -379,9 +379,7 @@ namespace TelvaRia
                     else if (all_data[j_a1].StartsWith("Grid Font"))
                     {
                         string[] b_temp = all_data[j_a1].Replace("Grid Font", "").Split(',');
-                        // The stored values are split but not used. The grid font is always built
-                        // from iFont at size 10, bold.
-                        Grid_Font = new Font(iFont, 10, FontStyle.Bold);
+                        Grid_Font = new Font(b_temp[0], int.Parse(b_temp[1]));
                     }
                     else if (all_data[j_a1].StartsWith("Grid BackColor"))
                     {

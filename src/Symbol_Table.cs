@@ -99,7 +99,8 @@ namespace TelvaRia
                 // prefix. An address is listed only if the text after its prefix parses as a plain
                 // number. That parse also keeps the one-letter passes from listing two-letter
                 // addresses: "DD5" starts with "D", but "D5" does not parse. Addresses with any
-                // other prefix are not listed, and no comments are loaded in this mode.
+                // other prefix are not listed. A comment is set last, so a shorter Symbol_Comment
+                // list leaves it empty and keeps the row.
                 if (Main.TypeData == 1)
                 {
                     for (int i = 0; i < Main.Symbol.Count; i++)
@@ -115,6 +116,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -133,6 +135,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -151,6 +154,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -169,6 +173,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -187,6 +192,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -205,6 +211,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -223,6 +230,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -241,6 +249,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -259,6 +268,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -277,6 +287,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -295,6 +306,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -313,6 +325,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -331,6 +344,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -349,6 +363,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }
@@ -367,6 +382,7 @@ namespace TelvaRia
                                     SymbolGrid.Rows[is_Valid].Cells[0].Value = Addr;
                                     SymbolGrid.Rows[is_Valid].Cells[1].Value = Main.Symbol[i];
                                     is_Valid++;
+                                    SymbolGrid.Rows[is_Valid - 1].Cells[2].Value = Main.Symbol_Comment[i];
                                 }
                             }
                         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -297,6 +298,20 @@ public class ControllerTests
         });
     }
 
+    /// <summary>Whether the cell shows text: a light pixel on the dark cell.</summary>
+    static bool Drawn(DataGridView grid, int column, int row)
+    {
+        Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+        using (Bitmap image = new Bitmap(grid.Width, grid.Height))
+        {
+            grid.DrawToBitmap(image, new Rectangle(0, 0, grid.Width, grid.Height));
+            for (int x = cell.Left + 2; x < cell.Right - 2; x++)
+                for (int y = cell.Top + 2; y < cell.Bottom - 2; y++)
+                    if (image.GetPixel(x, y).GetBrightness() > 0.5) return true;
+        }
+        return false;
+    }
+
     [Fact]
     public void DataTableMonitorsItsRows()
     {
@@ -315,6 +330,8 @@ public class ControllerTests
                 Ui.Click(table, "Menu_Monitor");
                 Ui.Wait(3000, () => Convert.ToString(table.DGV[3, 0].Value) == "12345");
                 Assert.Equal("12345", Convert.ToString(table.DGV[3, 0].Value));
+                Assert.True(Drawn(table.DGV, 0, 0) && Drawn(table.DGV, 3, 0));
+                Assert.False(Drawn(table.DGV, 1, 0));
                 Ui.Close(main);
             }
         });

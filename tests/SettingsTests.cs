@@ -40,6 +40,16 @@ public class SettingsTests
             Assert.False(options.IsDisposed);
             Assert.Contains("그리드는 " + main.Grid_x_Max + "를 초과할 수 없습니다.", Ui.Messages);
             options.Dispose();
+
+            // The chosen grid font comes back on the next start.
+            Ui.Click(main, "Menu_Option");
+            options = Ui.Open<Setting>();
+            ((ComboBox)Ui.Field(options, "Grid_Font_Combo")).SelectedItem = "NanumMyeongjo";
+            ((Button)Ui.Field(options, "OK_Btn")).PerformClick();
+            Assert.Equal("NanumMyeongjo", main.Grid_Font.Name);
+            Ui.Close(main);
+            main = Ui.Start();
+            Assert.Equal("NanumMyeongjo", main.Grid_Font.Name);
             Ui.Close(main);
         });
     }
@@ -57,6 +67,12 @@ public class SettingsTests
             Ui.Click(main, "Korean_Click");
             Assert.Contains("LanguageKorean", Ui.Settings(main));
             Assert.NotEqual(english, ((ToolStripMenuItem)Ui.Field(main, "새프로젝트")).Text);
+
+            // English chosen, the next start shows the English menus.
+            Ui.Click(main, "English_Click");
+            Ui.Close(main);
+            main = Ui.Start();
+            Assert.Equal(english, ((ToolStripMenuItem)Ui.Field(main, "새프로젝트")).Text);
             Ui.Close(main);
         });
     }

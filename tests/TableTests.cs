@@ -30,6 +30,7 @@ public class TableTests
             DataGridView grid = (DataGridView)Ui.Field(table, "SymbolGrid");
             Cell(grid, 0, 0, "M00");
             Cell(grid, 0, 1, "START");
+            Cell(grid, 0, 2, "Start button");
             Cell(grid, 1, 0, "Q99");
             Cell(grid, 1, 1, "STOP");
             ((Button)Ui.Field(table, "OK_Btn")).PerformClick();
@@ -41,6 +42,15 @@ public class TableTests
             Assert.Equal(new[] { "START" }, main.Symbol.ToArray());
             Assert.Equal(new[] { "M00" }, main.Symbol_Address.ToArray());
             Assert.Equal("START", main.Grid_Symbol[0, 0]);
+            table.Close();
+
+            // Reopened, the table shows the comment, and its OK keeps it.
+            Ui.Click(main, "심볼테이블ToolStripMenuItem");
+            table = Ui.Open<Symbol_Table>();
+            grid = (DataGridView)Ui.Field(table, "SymbolGrid");
+            Assert.Equal("Start button", grid[2, 0].Value);
+            ((Button)Ui.Field(table, "OK_Btn")).PerformClick();
+            Assert.Equal(new[] { "Start button" }, main.Symbol_Comment.ToArray());
             table.Close();
             Ui.Close(main);
         });
@@ -81,6 +91,18 @@ public class TableTests
             Assert.Equal("WORD", table.DGV[2, 0].Value);
             Assert.Equal("BIT", table.DGV[2, 1].Value);
             Assert.Equal("Wrong Name", table.DGV[0, 2].ErrorText);
+
+            // An address typed into the blank last row, as a user does, is accepted.
+            table.DGV.CurrentCell = table.DGV[0, table.DGV.NewRowIndex];
+            table.DGV.BeginEdit(true);
+            table.DGV.EditingControl.Text = "M12";
+            table.DGV.NotifyCurrentCellDirty(true);
+            table.DGV.EndEdit();
+            Ui.Wait(300);
+            Assert.Equal("M12", table.DGV[0, 3].Value);
+            Assert.Equal("BIT", table.DGV[2, 3].Value);
+            Assert.Equal("", table.DGV[0, 3].ErrorText);
+            table.DGV.Rows.RemoveAt(3);
 
             Ui.Dialog = Ui.FileDialog(path);
             Ui.Click(table, "DtSaveBtn");
