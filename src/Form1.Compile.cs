@@ -15,7 +15,9 @@ namespace TelvaRia
         /// parallel-block LOADs. A function block calls the firmware routine of its name with R2
         /// as its enable and each operand as four bytes on the stack, the first operand on top;
         /// after the call the operands held in memory are written back from the stack, so the
-        /// routine hands its results back in place of the values it was given.
+        /// routine hands its results back in place of the values it was given. A timer or
+        /// counter block (its IN operand a Tn or Cn) leaves its logic result in R2, which is then
+        /// stored into the bit that its contact reads (#Tn, #Cn).
         /// On a fault it returns false with IsUse false on the faulty cell; DisplayMsg false
         /// leaves the message to the caller.
         /// </summary>
@@ -166,8 +168,9 @@ namespace TelvaRia
                     bool swap = word[0] == "HI_I" || word[0] == "LE_I";
                     for (int i = 0; i < 4; i++)
                         asm.Add("\t" + (i == 0 ? "CP" : "CPC") + " R" + (swap ? 20 + i : 16 + i) + ", R" + (swap ? 16 + i : 20 + i));
-                    asm.Add("\tCLR R17");
-                    // The branch skips the INC when the comparison is false.
+                    // LDI, unlike CLR, leaves the flags of the comparison for the branch, which
+                    // skips the INC when the comparison is false.
+                    asm.Add("\tLDI R17, 0");
                     string skip = word[0] == "EQ_I" ? "BRNE" : word[0] == "NE_I" ? "BREQ" : word[0] == "HE_I" || word[0] == "LE_I" ? "BRLT" : "BRGE";
                     asm.Add("\t" + skip + " PC+2");
                     asm.Add("\tINC R17");
@@ -267,6 +270,16 @@ namespace TelvaRia
                 }
                 else
                     for (int b = 0; b < memory.Length; b++) asm.Add("\tSTS " + memory[b] + ", R" + (16 + b));
+            }
+            // The bit that CompileCheck set aside for a timer or counter takes the result in R2.
+            if (operands.Count > 0 && operands[0].StartsWith("IN:") && UserBitMem.Contains("#" + operands[0].Remove(0, 3).ToUpper()))
+            {
+                string adr, bit;
+                if (!BitAddress("#" + operands[0].Remove(0, 3), out adr, out bit)) return false;
+                asm.Add("\tLDS R24, " + adr);
+                asm.Add("\tBST R2, 0");
+                asm.Add("\tBLD R24, " + bit);
+                asm.Add("\tSTS " + adr + ", R24");
             }
             return true;
         }

@@ -121,9 +121,9 @@ namespace TelvaRia
         #endregion
         #region <BUTTON>
         /// <summary>
-        /// Writes DeviceName before Ram_Data_Initial() so the reset keeps the newly chosen model.
-        /// If the order is swapped, the old name is kept. SelectedItem is never null here because
-        /// Load always sets an index on both lists.
+        /// Writes DeviceName, CPU_Name and P_Len before Ram_Data_Initial() so the reset lays out
+        /// the memory of the newly chosen model. If the order is swapped, the old one is kept.
+        /// SelectedItem is never null here because Load always sets an index on both lists.
         /// </summary>
         private void OkBtn_Click(object sender, EventArgs e)
         {
@@ -131,19 +131,6 @@ namespace TelvaRia
                 Main.DeviceName = MpsDeviceCb.SelectedItem.ToString();
             else if (DeviceTab.SelectedTab == MPA_TAB)
                 Main.DeviceName = MpaDeviceCb.SelectedItem.ToString();
-            //Ram_Data_Initial()内に保存するデバイス名をしておいたからここで全消し
-            Main.Ram_Data_Initial();
-            for (int y = 0; y <= Main.Grid_End; y++)
-            {
-                for (int x = 0; x < Main.Grid_x_Count; x++)
-                {
-                    // Resets every grid point from row 0 through Grid_End inclusive, using x below
-                    // Grid_x_Count. Without this, the screen jumps to the first level even though
-                    // local input devices exist.
-                    Main.Point_Name_Change(y, x, "CHECK");//位置を戻す　「これがないとローカル入力機器があるのに1階層画面に飛ばす」
-                }
-            }
-
             if (DeviceTab.SelectedTab == MPS_TAB)
             {
                 // Models listed here use MP100 with a 6-character address; the MP200 models below
@@ -170,6 +157,19 @@ namespace TelvaRia
                 // Every MPA model maps to MP200 with an 11-character address.
                 Main.CPU_Name = "MP200";
                 Main.P_Len = 11;
+            }
+
+            //Ram_Data_Initial()内に保存するデバイス名をしておいたからここで全消し
+            Main.Ram_Data_Initial();
+            for (int y = 0; y <= Main.Grid_End; y++)
+            {
+                for (int x = 0; x < Main.Grid_x_Count; x++)
+                {
+                    // Resets every grid point from row 0 through Grid_End inclusive, using x below
+                    // Grid_x_Count. Without this, the screen jumps to the first level even though
+                    // local input devices exist.
+                    Main.Point_Name_Change(y, x, "CHECK");//位置を戻す　「これがないとローカル入力機器があるのに1階層画面に飛ばす」
+                }
             }
 
             // Saves the options only after CPU_Name and P_Len are set, so the stored settings

@@ -110,7 +110,12 @@ public class ControllerTests
                 Assert.Contains("; " + line + "\n\t", asm);
             Assert.Contains("CALL _TON", asm);
             Assert.Contains("CALL _ADD_I", asm);
-            Assert.Contains("BRLT PC+2", asm);
+            // The branch of D0>=100 follows the comparison with no flag-changing instruction
+            // between them.
+            Assert.Contains("\tCPC R19, R23\n\tLDI R17, 0\n\tBRLT PC+2\n", asm);
+            // The TON block's result goes into the bit that the T0 contact reads.
+            Assert.Contains("\tPOP R19\n\tLDS R24, UserBitMem+0\n\tBST R2, 0\n\tBLD R24, 0\n\tSTS UserBitMem+0, R24\n", asm);
+            Assert.Contains("; LOAD #T0\n\tLDS R24, UserBitMem+0\n\tBST R24, 0\n", asm);
             Assert.Contains(".ORG _FuncEnd", asm);
             Assert.NotEmpty(Controller.Hex(Assemble()));
             Ui.Close(main);
@@ -269,6 +274,9 @@ public class ControllerTests
         {
             Form1 main = Ladder();
             int d = (int)Ui.Field(main, "D_Adr"), m = (int)Ui.Field(main, "M_Adr"), t = (int)Ui.Field(main, "T_Adr");
+            // Another device and back: monitoring reads this device's addresses again.
+            Ui.Device(main, "MPS-16A8R(T)");
+            Ui.Device(main, "MPS-8A4R(T)");
             using (Controller controller = new Controller(d.ToString() + "=FEFF", (m + 0).ToString() + "=04", t.ToString() + "=2C01"))
             {
                 controller.Link(main);
