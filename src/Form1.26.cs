@@ -26,19 +26,29 @@ namespace TelvaRia
             // The scale is chosen so that the step column plus every grid column exactly fills the
             // margin width. For example, a margin width of 800, Grid_Head_Width 50, Grid_Width 75
             // and Grid_x_Count 10 give 800 / (50 + 750) = 1.0. All later coordinates are in
-            // unscaled grid units, and the Graphics object maps them to the page.
-            e.Graphics.PageScale = (float)e.MarginBounds.Width / (Grid_Head_Width + Grid_Width * Grid_x_Count);
-            // The font size is multiplied by the same PageScale that GDI+ applies again when
+            // unscaled grid units, and the Graphics object maps them to the page through a world
+            // transform. Mono's libgdiplus ignores PageScale on the print surface and places text
+            // there in points, so a print (not a preview) is drawn in points, which it honours for
+            // lines and text alike; scale itself stays in page units (1/100 in).
+            float scale = (float)e.MarginBounds.Width / (Grid_Head_Width + Grid_Width * Grid_x_Count);
+            float unit = 1;
+            if (!pd.PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                unit = 72f / 100;
+            }
+            // The preview's bitmap loses lines thinner than a pixel under libgdiplus unless they
+            // are smoothed.
+            else e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            e.Graphics.ScaleTransform(scale * unit, scale * unit);
+            // The font size is multiplied by the same scale that the transform applies again when
             // drawing, so the printed text grows with the square of the scale. Text measurements
             // below use this font, so the layout stays consistent with it.
-            Font font = new Font(Grid_Font.Name, 10 * e.Graphics.PageScale);
+            Font font = new Font(Grid_Font.Name, 10 * scale / unit);
             SolidBrush brush = new SolidBrush(Color.Black);
             StringFormat draw_format = new StringFormat();
             draw_format.LineAlignment = StringAlignment.Center;
             draw_format.Alignment = StringAlignment.Center;
-            // Mono's libgdiplus clips printed text to its layout rectangle in the wrong units and
-            // drops every label below the first rows; the rectangles are sized to the text anyway.
-            draw_format.FormatFlags = StringFormatFlags.NoClip;
             Graphics graph = e.Graphics;
 
             // This is the lift used for labels above a block's top cell. It is 35 less than the
@@ -91,7 +101,6 @@ namespace TelvaRia
             // This is the usable page height in page units. It is compared against the scaled row
             // positions.
             int endline = e.MarginBounds.Height;
-            float scale = e.Graphics.PageScale;
 
             // Each pass draws one row in two parts: first the step header and rails, then every
             // column from left to right.

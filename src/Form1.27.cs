@@ -54,8 +54,11 @@ namespace TelvaRia
             // page would be drawn more than once.
             pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
             // Mono's preview leaves its own print controller on the document, so later prints
-            // would only draw another preview; the document gets its controller back.
+            // would only draw another preview; the document gets its controller back. Mono's
+            // preview also prints for real through the controller a print dialog left there, so
+            // it is given a plain one, which it replaces with its own.
             PrintController controller = pd.PrintController;
+            pd.PrintController = new StandardPrintController();
             
             ppDlg.Document = pd; // 인쇄미리보기 다이얼로그의 문서를 pd로
             ppDlg.ShowDialog();

@@ -47,12 +47,16 @@ public class PrintAboutTests
         Ui.Run(() =>
         {
             Form1 main = ThreeRungs();
+            Ui.Place(main, 20, 0, Keys.F2, "M30");
+            Ui.Place(main, 20, 4, Keys.F9, "M31");
+            Ui.Place(main, 5, main.Grid_x_Count - 1, Keys.F2, "M32");
             Ui.Dialog = f => f.Modal && Ui.Press(f, "OK");
             Ui.Click(main, "PrintBtn");
             Ui.Close(main);
         });
-        string text = Printed("pdftotext", "-");
-        foreach (string name in new[] { "0000", "0001", "0002", "M10", "M21", "M22" }) Assert.Contains(name, text);
+        // A4 holds rows 0 to 28 on the first page, all 18 columns wide.
+        string text = Printed("pdftotext", "-f 1 -l 1 -");
+        foreach (string name in new[] { "0000", "0001", "0002", "0020", "M10", "M21", "M22", "M30", "M31", "M32" }) Assert.Contains(name, text);
     }
 
     [Fact]
@@ -74,21 +78,28 @@ public class PrintAboutTests
             Ui.Click(main, "프린터설정ToolStripMenuItem");
             Assert.True(((System.Drawing.Printing.PageSettings)Ui.Field(main, "PageSetting")).Landscape);
 
-            Ui.Dialog = f =>
+            Func<Form, bool> preview = f =>
             {
-                PrintPreviewDialog preview = f as PrintPreviewDialog;
-                if (preview == null) return false;
-                Array shown = (Array)Ui.Field(preview.PrintPreviewControl, "page_infos");
+                PrintPreviewDialog dialog = f as PrintPreviewDialog;
+                if (dialog == null) return false;
+                Array shown = (Array)Ui.Field(dialog.PrintPreviewControl, "page_infos");
                 if (shown == null) return false;
                 pages = shown.Length;
-                preview.Close();
+                dialog.Close();
                 return true;
             };
+            Ui.Dialog = preview;
             Ui.Click(main, "인쇄미리보기ToolStripMenuItem");
             Assert.True(pages > 0);
 
             Ui.Dialog = f => f.Modal && Ui.Press(f, "OK");
             Ui.Click(main, "프린트ToolStripMenuItem");
+
+            // A preview after the print shows the page again and prints nothing.
+            pages = 0;
+            Ui.Dialog = preview;
+            Ui.Click(main, "인쇄미리보기ToolStripMenuItem");
+            Assert.True(pages > 0);
             Ui.Close(main);
         });
         string size = Printed("pdfinfo", "").Split('\n').First(l => l.StartsWith("Page size"));
