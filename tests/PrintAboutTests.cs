@@ -124,4 +124,24 @@ public class PrintAboutTests
             Ui.Close(main);
         });
     }
+
+    [Fact]
+    public void HelpLinksOpenTheirAddressesInTheBrowserStandIn()
+    {
+        string log = "/tmp/telvaria-browser.log";
+        File.Delete(log);
+        Ui.Run(() =>
+        {
+            Ui.Clean();
+            Form1 main = Ui.Start();
+            foreach (string item in new[] { "HomepageToolStripMenuItem", "Manual1ToolStripMenuItem", "하드웨어사용설명서ToolStripMenuItem" })
+                Ui.Click(main, item);
+            Ui.Wait(5000, () => File.Exists(log) && File.ReadAllLines(log).Length == 3);
+            Assert.False(main.IsDisposed);
+            Ui.Close(main);
+        });
+        Assert.Equal(new[] { "http://files.maker.example/MPS/TELVARIA/TELVARIA 한글메뉴얼.pdf", "http://www.maker.example",
+                             "http://www.maker.example/page/07_view.php?idx=412&startPage=" },
+                     File.ReadAllLines(log).OrderBy(l => l, StringComparer.Ordinal));
+    }
 }
