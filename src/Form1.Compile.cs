@@ -263,23 +263,18 @@ namespace TelvaRia
                 {
                     // A bit operand: bit 0 of the returned value goes back into its bit.
                     string[] bit = memory[0].Split('|');
-                    asm.Add("\tLDS R24, " + bit[0]);
-                    asm.Add("\tBST R16, 0");
-                    asm.Add("\tBLD R24, " + bit[1]);
-                    asm.Add("\tSTS " + bit[0] + ", R24");
+                    StoreBit("R16", bit[0], bit[1], asm);
                 }
                 else
                     for (int b = 0; b < memory.Length; b++) asm.Add("\tSTS " + memory[b] + ", R" + (16 + b));
             }
             // The bit that CompileCheck set aside for a timer or counter takes the result in R2.
-            if (operands.Count > 0 && operands[0].StartsWith("IN:") && UserBitMem.Contains("#" + operands[0].Remove(0, 3).ToUpper()))
+            string done = operands.Count > 0 && operands[0].StartsWith("IN:") ? "#" + operands[0].Remove(0, 3) : "";
+            if (done != "" && UserBitMem.Contains(done.ToUpper()))
             {
                 string adr, bit;
-                if (!BitAddress("#" + operands[0].Remove(0, 3), out adr, out bit)) return false;
-                asm.Add("\tLDS R24, " + adr);
-                asm.Add("\tBST R2, 0");
-                asm.Add("\tBLD R24, " + bit);
-                asm.Add("\tSTS " + adr + ", R24");
+                if (!BitAddress(done, out adr, out bit)) return false;
+                StoreBit("R2", adr, bit, asm);
             }
             return true;
         }
@@ -366,6 +361,17 @@ namespace TelvaRia
             Invert(rising ? "R17" : "R2", asm);
             asm.Add("\tAND R2, R17");
             return true;
+        }
+
+        /// <summary>
+        /// Stores bit 0 of a register into a memory bit.
+        /// </summary>
+        private void StoreBit(string reg, string adr, string bit, List<string> asm)
+        {
+            asm.Add("\tLDS R24, " + adr);
+            asm.Add("\tBST " + reg + ", 0");
+            asm.Add("\tBLD R24, " + bit);
+            asm.Add("\tSTS " + adr + ", R24");
         }
 
         /// <summary>
