@@ -29,7 +29,8 @@ namespace TelvaRia
             // unscaled grid units, and the Graphics object maps them to the page through a world
             // transform. Mono's libgdiplus ignores PageScale on the print surface and places text
             // there in points, so a print (not a preview) is drawn in points, which it honours for
-            // lines and text alike; scale itself stays in page units (1/100 in).
+            // lines and text alike; scale itself stays in page units (1/100 in). Mono hands every
+            // page of a print the same Graphics, so the transform starts afresh on each page.
             float scale = (float)e.MarginBounds.Width / (Grid_Head_Width + Grid_Width * Grid_x_Count);
             float unit = 1;
             if (!pd.PrintController.IsPreview)
@@ -40,6 +41,7 @@ namespace TelvaRia
             // The preview's bitmap loses lines thinner than a pixel under libgdiplus unless they
             // are smoothed.
             else e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            e.Graphics.ResetTransform();
             e.Graphics.ScaleTransform(scale * unit, scale * unit);
             // The font size is multiplied by the same scale that the transform applies again when
             // drawing, so the printed text grows with the square of the scale. Text measurements

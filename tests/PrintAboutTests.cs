@@ -50,6 +50,7 @@ public class PrintAboutTests
             Ui.Place(main, 20, 0, Keys.F2, "M30");
             Ui.Place(main, 20, 4, Keys.F9, "M31");
             Ui.Place(main, 5, main.Grid_x_Count - 1, Keys.F2, "M32");
+            Ui.Place(main, 30, 0, Keys.F2, "M33");
             Ui.Dialog = f => f.Modal && Ui.Press(f, "OK");
             Ui.Click(main, "PrintBtn");
             Ui.Close(main);
@@ -57,6 +58,13 @@ public class PrintAboutTests
         // A4 holds rows 0 to 28 on the first page, all 18 columns wide.
         string text = Printed("pdftotext", "-f 1 -l 1 -");
         foreach (string name in new[] { "0000", "0001", "0002", "0020", "M10", "M21", "M22", "M30", "M31", "M32" }) Assert.Contains(name, text);
+        // Page 2 goes on with row 29, its steps as tall and as far apart as page 1's.
+        var steps = System.Text.RegularExpressions.Regex.Matches(Printed("pdftotext", "-bbox -f 1 -l 2 -"),
+            "yMin=\"([0-9.]+)\" xMax=\"[0-9.]+\" yMax=\"([0-9.]+)\">00(00|01|29|30)<")
+            .Cast<System.Text.RegularExpressions.Match>().Select(m => new[] { double.Parse(m.Groups[1].Value), double.Parse(m.Groups[2].Value) }).ToList();
+        Assert.Equal(4, steps.Count);
+        Assert.Equal(steps[0][1] - steps[0][0], steps[2][1] - steps[2][0], 1);
+        Assert.Equal(steps[1][0] - steps[0][0], steps[3][0] - steps[2][0], 1);
     }
 
     [Fact]
