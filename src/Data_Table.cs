@@ -554,10 +554,10 @@ namespace TelvaRia
                 if (DGV[2, i].Value.ToString() == "BIT")
                 {
                     string temp = DGV[0, i].Value.ToString();
-                    // The bit number is the last character of the address text, and the mask is 2
-                    // to that power. For example, an address ending in '5' tests the mask 32
+                    // The bit number is the one tableParse gives for the address in either form,
+                    // and the mask is 2 to that power. For example, bit 5 tests the mask 32
                     // against the byte.
-                    DGV[3, i].Value = (Main.MT_Point[MT_Type[i], MT_Byte[i]] & (byte)Math.Pow(2, int.Parse(temp[temp.Length - 1].ToString()))) > 0 ? "TRUE" : "FALSE";
+                    DGV[3, i].Value = (Main.MT_Point[MT_Type[i], MT_Byte[i]] & (byte)Math.Pow(2, int.Parse(tableParse(temp).nBit))) > 0 ? "TRUE" : "FALSE";
                 }
                 else if (DGV[2, i].Value.ToString() == "BYTE")
                 {

@@ -594,7 +594,9 @@ namespace TelvaRia
                                 Invalidate();
                                 if (DT.IsMonitor)
                                 {
-                                    DT.MtValueUpdate();
+                                    // This runs on the socket's or serial port's thread, and the
+                                    // table's cells are written on the form's thread.
+                                    Invoke(new Action(() => DT.MtValueUpdate()));
                                 }
 
                             }

@@ -326,18 +326,25 @@ public class ControllerTests
         Ui.Run(() =>
         {
             Form1 main = Ladder();
-            int d = (int)Ui.Field(main, "D_Adr");
-            using (Controller controller = new Controller((d + 2).ToString() + "=3930"))
+            int d = (int)Ui.Field(main, "D_Adr"), m = (int)Ui.Field(main, "M_Adr");
+            // M12 is bit 4 of M's byte 1, as the compile and the ladder's monitoring take it.
+            using (Controller controller = new Controller((d + 2).ToString() + "=3930", (m + 1).ToString() + "=10"))
             {
                 controller.Link(main);
                 Ui.Click(main, "DataTable_Menu");
                 Data_Table table = Ui.Open<Data_Table>();
-                table.DGV.Rows.Add();
-                table.DGV[0, 0].Value = "D1";
-                Ui.Call(table.DGV, "OnCellEndEdit", new DataGridViewCellEventArgs(0, 0));
+                string[] names = { "D1", "M12", "M14" };
+                for (int i = 0; i < names.Length; i++)
+                {
+                    table.DGV.Rows.Add();
+                    table.DGV[0, i].Value = names[i];
+                    Ui.Call(table.DGV, "OnCellEndEdit", new DataGridViewCellEventArgs(0, i));
+                }
                 Ui.Click(table, "Menu_Monitor");
                 Ui.Wait(3000, () => Convert.ToString(table.DGV[3, 0].Value) == "12345");
                 Assert.Equal("12345", Convert.ToString(table.DGV[3, 0].Value));
+                Assert.Equal("TRUE", table.DGV[3, 1].Value);
+                Assert.Equal("FALSE", table.DGV[3, 2].Value);
                 Assert.True(Drawn(table.DGV, 0, 0) && Drawn(table.DGV, 3, 0));
                 Assert.False(Drawn(table.DGV, 1, 0));
                 Ui.Close(main);
