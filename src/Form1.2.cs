@@ -686,6 +686,8 @@ namespace TelvaRia
             ToolStripManager.Renderer = new ToolStripProfessionalRenderer(new CustomProfessionalColors());
             TypeData = 1; // decimal
             NewIO = 1;
+            // The list of valid names follows the addressing the program runs in.
+            Ram_Data_Initial();
         }
         #endregion //constructor end
     }   

@@ -24,11 +24,16 @@ public class TableTests
         Ui.Run(() =>
         {
             Form1 main = Start();
-            Ui.Place(main, 0, 0, Keys.F2, "M00");
+            // A fresh start runs in word addressing, where M0 is a name and M00 is not.
+            Ui.Place(main, 0, 0, Keys.F2, "M0");
+            Ui.Place(main, 1, 0, Keys.F2, "M00");
+            bool[,] used = (bool[,])Ui.Field(main, "IsUse");
+            Assert.True(used[0, 0]);
+            Assert.False(used[1, 0]);
             Ui.Click(main, "심볼테이블ToolStripMenuItem");
             Symbol_Table table = Ui.Open<Symbol_Table>();
             DataGridView grid = (DataGridView)Ui.Field(table, "SymbolGrid");
-            Cell(grid, 0, 0, "M00");
+            Cell(grid, 0, 0, "M0");
             Cell(grid, 0, 1, "START");
             Cell(grid, 0, 2, "Start button");
             Cell(grid, 1, 0, "Q99");
@@ -40,7 +45,7 @@ public class TableTests
             grid.Rows.RemoveAt(1);
             ((Button)Ui.Field(table, "OK_Btn")).PerformClick();
             Assert.Equal(new[] { "START" }, main.Symbol.ToArray());
-            Assert.Equal(new[] { "M00" }, main.Symbol_Address.ToArray());
+            Assert.Equal(new[] { "M0" }, main.Symbol_Address.ToArray());
             Assert.Equal("START", main.Grid_Symbol[0, 0]);
             table.Close();
 
