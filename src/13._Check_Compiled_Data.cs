@@ -27,10 +27,15 @@ namespace TelvaRia
             Byte_Name0 = null; Byte_Name1 = null; Byte_Name2 = null; Byte_Name3 = null; Load_CMD = null; nBit = null;
             IsNum = false;
             IsType = "";
-            // Function header cells hold the instruction itself, not an operand, so there is
-            // nothing to check or translate here.
+            // Function header cells hold the instruction itself, not an operand, so only the
+            // instruction is checked here and nothing is translated.
             if(Grid_State[y,x].StartsWith("[Fn]"))
             {
+                if (State == "CHECK")
+                {
+                    try { IsUse[y, x] = MnemonicFn(y, x) != ""; }
+                    catch { IsUse[y, x] = false; }
+                }
                 return "";
             }
             else
