@@ -253,17 +253,18 @@ namespace TelvaRia
                                     if (ct == 0x00)
                                     {
                                         ct = 256;
-                                        // A new page starts at the 256-aligned address below pt,
-                                        // with 0xff up to pt. For pt 0x1234: cd 0x1200, 0x34 (52)
-                                        // filler bytes, and ct drops from 256 to 204.
-                                        cd = pt - (pt % 256);
+                                        // A new page starts at the 256-aligned address below the
+                                        // current byte address, with 0xff up to it. For 0x1234:
+                                        // cd 0x1200, 0x34 (52) filler bytes, and ct drops from
+                                        // 256 to 204.
+                                        cd = (pt + j / 2) - ((pt + j / 2) % 256);
                                         // Page header is three bytes: CPos, then the aligned
                                         // address high and low. With 256 data bytes this makes the
                                         // 259-byte page the send loop cuts.
                                         Page.Add(CPos);
                                         Page.Add((byte)(cd >> 8));
                                         Page.Add((byte)(cd & 0xff));
-                                        for (int t = 0; t < pt % 256; t++)
+                                        for (int t = 0; t < (pt + j / 2) % 256; t++)
                                         {
                                             Page.Add(0xff);
                                             ct--;
@@ -295,7 +296,7 @@ namespace TelvaRia
                         try { File.Delete(main.AsmFileDir + main.AsmFileName.Remove(main.AsmFileName.Length - 1)); }
                         catch { }
                     }
-                    else
+                    else if (Write_Page != null)
                         Write_Page.Dispose();
                     if (ErrorMsg != null)
                     {
