@@ -263,10 +263,10 @@ namespace TelvaRia
                 {
                     #region Memory 처리
                     // An edge contact with no name gets a generated bit name so it still takes a
-                    // memory slot. The name joins the row and column with no separator, so row 1,
-                    // column 12 and row 11, column 2 both give "#_Edge112" and share one slot.
+                    // memory slot. The name joins the row and column with a separator, so each
+                    // cell gets its own slot.
                     if ((Grid_State[y, x].StartsWith("Positive_Edge") || Grid_State[y, x].StartsWith("Negative_Edge")) && Grid_Name[y, x] == "")//양,음미분 변수가 없으면
-                        Grid_Name[y, x] = "#_Edge" + y + x; // 임의의 변수 지정
+                        Grid_Name[y, x] = "#_Edge" + y + "_" + x; // 임의의 변수 지정
                     if (Grid_Name[y, x].StartsWith("###"))//트리플워드 변수가 
                     {
                         // 중복되지 않으면 더블워드 메모리 리스트에 추가
@@ -276,7 +276,7 @@ namespace TelvaRia
                     {
                         int n;
                         // TC 워드 시스템 영역 제고, 아래에이를 차단함, 레지스터 영역 침범 컴파일안됨
-                        if ((Grid_Name[y, x][1] == 'T' || Grid_Name[y, x][1] == 'C') && int.TryParse(Grid_Name[y, x].Remove(0, 2), out n))
+                        if ((Grid_Name[y, x].ToUpper().StartsWith("##T") || Grid_Name[y, x].ToUpper().StartsWith("##C")) && int.TryParse(Grid_Name[y, x].Remove(0, 3), out n))
                         {
                             if (DisplayMsg)
                             {
