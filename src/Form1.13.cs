@@ -341,7 +341,7 @@ namespace TelvaRia
                                 }
                                 this.Click_Cell_y--;
                             }
-                            else
+                            else if (this.Click_Cell_y > 0)
                             {
                                 this.Click_Cell_y--;
                                 if (this.Click_Cell_y <= this.Grid_Head_Number)
@@ -669,7 +669,7 @@ namespace TelvaRia
                                     }
                                     this.Click_Cell_y--;
                                 }
-                                else
+                                else if (this.Click_Cell_y > 0)
                                 {
                                     this.Click_Cell_y--;
                                     if (this.Click_Cell_y <= this.Grid_Head_Number)
@@ -1027,6 +1027,10 @@ namespace TelvaRia
                             if (this.Grid_Head_Number - this.Grid_y_Count >= 0)
                             {
                                 this.Click_Cell_y -= this.Grid_y_Count;
+                                if (this.Click_Cell_y < 0)
+                                {
+                                    this.Click_Cell_y = 0;
+                                }
                                 this.SelectCell = new bool[this.Grid_Last_Number + 20, this.Grid_x_Max + 2];
                                 this.SelectCell[this.Click_Cell_y, this.Click_Cell_x] = true;
                                 this.vScrollBar1.Value -= this.Grid_y_Count;
