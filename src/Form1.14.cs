@@ -654,7 +654,7 @@ namespace TelvaRia
                     Undo_Index--;
             }
 
-            if (UndoCMD[Undo_Index - Length] == 1)
+            if (UndoCMD[Undo_Index == 0 ? 99999 : Undo_Index - 1] == 1)
             {
                 for (int i = 0; i < Length; i++)
                 {
