@@ -883,11 +883,11 @@ namespace TelvaRia
 
                     Undo(3, deletArray[i][0,1], deletArray[i][0,0], 1);  //자리바뀜 되기 전의 위치(기존 칸)
 
-                    // A destination that already carries a vertical line keeps it instead of
-                    // taking the moved state.
+                    // A destination that already carries a vertical line keeps it alongside the
+                    // moved state.
                     if (Grid_State[y, x].Contains("yLine"))  //yLine 처리
                     {
-                        Grid_State[y, x] = Grid_State[y, x] + "yLine";
+                        Grid_State[y, x] = Grid_State[deletArray[i][0, 0], deletArray[i][0, 1]] + "yLine";
                     }
                     else
                         Grid_State[y, x] = Grid_State[deletArray[i][0, 0], deletArray[i][0, 1]];
