@@ -469,6 +469,10 @@ namespace TelvaRia
                         Byte_Name0 = "UserBitMem+" + nByte;
                         nBit = (UserBitMem.IndexOf(Name) % 8).ToString();
                     }
+                    else//TEMP MEMORY
+                    {
+                        Data_Adr = 99;
+                    }
                     
                 }
             }
