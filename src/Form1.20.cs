@@ -15,9 +15,10 @@ namespace TelvaRia
 		/// </summary>
 		private int MakeMnemonic()
 		{
+			StreamWriter BinFl = null;
 			try
 			{
-				StreamWriter BinFl	= new StreamWriter(new FileStream(Application.StartupPath + @"\Mnemonic.txt", FileMode.Create));
+				BinFl	= new StreamWriter(new FileStream(Application.StartupPath + @"\Mnemonic.txt", FileMode.Create));
 				List<int>	 BranchY 	= new List<int>();
 				List<int>	 BranchX 	= new List<int>();
 				List<int>	 PushY		= new List<int>();
@@ -574,14 +575,19 @@ namespace TelvaRia
 						}
 					}
 				}
-				// The writer is disposed only on success. On an exception the file handle stays
-				// open until it is collected.
+				// The writer is disposed here on success. On any other path the finally block
+				// below releases the file handle.
 				BinFl.Dispose();
 			}
 			catch(Exception err)
 			{
 				MessageBox.Show("니모닉 생성중 오류가 발생하였습니다.\r\n" + err.StackTrace, ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return 0;
+			}
+			finally
+			{
+				if(BinFl != null)
+					BinFl.Dispose();
 			}
 			return 1;
 		}
