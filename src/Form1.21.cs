@@ -206,19 +206,18 @@ namespace TelvaRia
                 mnemonic.WriteLine("GETLEN CH:" + Grid_Name[y + 1, x - 1]
                     + ",OUT:" + Grid_Name[y + 1, x + 1]);
             else if (Grid_State[y, x] == "[DEC_HEX]EN") {
-                // This branch choice depends on the cell at (y + 2, x + 1), but the operands it
-                // writes all come from the left column.
+                // This branch choice depends on the OV cell at (y + 2, x + 1); the outputs are
+                // read from the right column.
                 if (Grid_Name[y + 2, x + 1] == "")
                 {
-                    // OUT is taken from the second input row of the left column, not from the
-                    // right column.
+                    // OUT is taken from the first output row of the right column.
                     mnemonic.WriteLine("DEC_HEX IN:" + Grid_Name[y + 1, x - 1]
-                        + ",OUT:" + Grid_Name[y + 2, x - 1]);
+                        + ",OUT:" + Grid_Name[y + 1, x + 1]);
                 }
                 else
                     mnemonic.WriteLine("DEC_HEX IN:" + Grid_Name[y + 1, x - 1]
-                        + ",OUT:" + Grid_Name[y + 2, x - 1]
-                        + ",OV:" + Grid_Name[y + 3, x - 1]);
+                        + ",OUT:" + Grid_Name[y + 1, x + 1]
+                        + ",OV:" + Grid_Name[y + 2, x + 1]);
             }
             else if (Grid_State[y, x] == "[HEX_DEC]EN")
             {
