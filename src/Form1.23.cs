@@ -150,8 +150,8 @@ namespace TelvaRia
                     // bytes at zero.
                     IAsyncResult iResult = Client.BeginReceive(FirmwareBuffer, 0, 6, SocketFlags.None, null, null);
 
-                    // The Ethernet path ends its checks at this receive. The frame validation and
-                    // version comparison that follow are applied only to the serial reply.
+                    // The reply frame and firmware version are checked after this receive, as on
+                    // the serial path.
                     if (!iResult.AsyncWaitHandle.WaitOne(new TimeSpan(0, 0, 1)))
                     {
                         throw new TimeoutException();
@@ -161,6 +161,19 @@ namespace TelvaRia
                 {
                     MessageBox.Show("데이터 수신에 실패하였습니다.",
                      ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                if (FirmwareBuffer[0] != 0x5 || FirmwareBuffer[1] != 0x56 || FirmwareBuffer[5] != 4)
+                {
+                    MessageBox.Show("데이터 수신에 실패하였습니다.",
+                     ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                Version = FirmwareBuffer[2] + "." + FirmwareBuffer[3] + "." + FirmwareBuffer[4];
+                if (FirmwareVer != Version)
+                {
+                    MessageBox.Show("펌웨어 버전이 다릅니다. 펌웨어를 먼저 업그레이드 해야 합니다.",
+                     ToolName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
             }
@@ -240,7 +253,7 @@ namespace TelvaRia
                 }
             }
 
-            // Reached when the serial version matches, and always on Ethernet.
+            // Reached when the reported firmware version matches.
             Download(false); //펌웨어업로드아닐때..프로그램 일반 다운로드
         }
 
@@ -330,13 +343,14 @@ namespace TelvaRia
                     process.EnableRaisingEvents = false;//Process에 대한 이벤트 처리 여부이다
                     process.StartInfo = processInfo;//프로세스를 호출하여 실행하고 반환된 결과에 대한 프로세스 객체이다
                     process.Start();
-                    // WaitForExit is called before the output is read. A very large assembler
-                    // listing could fill the pipe before the process ends.
+                    // The output is read to the end before WaitForExit, so a large assembler
+                    // listing cannot fill the pipe while the process is waited on.
+                    StringReader output = new StringReader(process.StandardOutput.ReadToEnd());
                     process.WaitForExit();
 
                     while (true)
                     {   //process.StandardOutput.ReadLine() -StandardOutput스트림을 읽는다                      
-                        var str = process.StandardOutput.ReadLine();
+                        var str = output.ReadLine();
                         // A null line means the output ended without the success marker. Any line
                         // containing "Errors" is treated as a failed build.
                         if ((str == null) || (str.Contains("Errors")))
