@@ -185,6 +185,7 @@ namespace TelvaRia
                     {
                         MT_Tick.Stop();
                         _serialPort.Close();
+                        return;
                     }
                     MT_Timer();
 
@@ -462,11 +463,22 @@ namespace TelvaRia
         {
             // TcpReceived handles the reply through the callback. The one-second wait only decides
             // whether to report a timeout.
-            SyncRes = Client.BeginReceive(RxData, 0, RxData.Length, SocketFlags.None, new AsyncCallback(TcpReceived), Client);
-            if (!SyncRes.AsyncWaitHandle.WaitOne(new TimeSpan(0, 0, 0, 0, 1000)))   //1초 이점이면 통신에러 현상
+            try
             {
-                Monitoring_Btn_Click(Monitoring_Btn, new EventArgs());
-                MessageBox.Show(MsgTcpReceiveFail, ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                SyncRes = Client.BeginReceive(RxData, 0, RxData.Length, SocketFlags.None, new AsyncCallback(TcpReceived), Client);
+                if (!SyncRes.AsyncWaitHandle.WaitOne(new TimeSpan(0, 0, 0, 0, 1000)))   //1초 이점이면 통신에러 현상
+                {
+                    BeginInvoke(new Action(() =>
+                    {
+                        Monitoring_Btn_Click(Monitoring_Btn, new EventArgs());
+                        MessageBox.Show(MsgTcpReceiveFail, ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }));
+                }
+            }
+            catch (System.Exception ex)
+            {
+                try { BeginInvoke(new Action(() => MTError(ex))); }
+                catch (System.Exception) { }
             }
 
         }
@@ -478,12 +490,16 @@ namespace TelvaRia
                 int nRx = socket.EndReceive(IAR);
                 // Only the nRx bytes actually received are appended. A partial frame waits in
                 // MT_Rx until the rest arrives.
-                for (int i = 0; i < nRx; i++) MT_Rx.Add(RxData[i]);   //헤더 읽어서 사이즈만큼 끊으면 꽉찼는지 Buffcheck시행
+                byte[] buf = new byte[nRx];
+                for (int i = 0; i < nRx; i++) buf[i] = RxData[i];   //헤더 읽어서 사이즈만큼 끊으면 꽉찼는지 Buffcheck시행
 
-                DataReceived();
+                BeginInvoke(new Action(() => { MT_Rx.AddRange(buf); DataReceived(); }));
             }
             catch (System.Exception ex)
-            { MTError(ex); }
+            {
+                try { BeginInvoke(new Action(() => MTError(ex))); }
+                catch (System.Exception) { }
+            }
         }
         public void _serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)      //데이터 수신
         {
@@ -491,11 +507,15 @@ namespace TelvaRia
             {
                 int nRx = _serialPort.BytesToRead;
                 // Runs on the serial port's event thread, not the UI thread.
-                for (int i = 0; i < nRx; i++) MT_Rx.Add((byte)_serialPort.ReadByte());   //헤더 읽어서 사이즈만큼 끊으면 꽉찼는지 Buffcheck시행
-                DataReceived();
+                byte[] buf = new byte[nRx];
+                for (int i = 0; i < nRx; i++) buf[i] = (byte)_serialPort.ReadByte();   //헤더 읽어서 사이즈만큼 끊으면 꽉찼는지 Buffcheck시행
+                BeginInvoke(new Action(() => { MT_Rx.AddRange(buf); DataReceived(); }));
             }
             catch (System.Exception ex)
-            { MTError(ex); }
+            {
+                try { BeginInvoke(new Action(() => MTError(ex))); }
+                catch (System.Exception) { }
+            }
         }
         /// <summary>
         /// Parses one reply frame from MT_Rx. A frame is 0x05, a length byte n, the address low
@@ -594,9 +614,7 @@ namespace TelvaRia
                                 Invalidate();
                                 if (DT.IsMonitor)
                                 {
-                                    // This runs on the socket's or serial port's thread, and the
-                                    // table's cells are written on the form's thread.
-                                    Invoke(new Action(() => DT.MtValueUpdate()));
+                                    DT.MtValueUpdate();
                                 }
 
                             }
