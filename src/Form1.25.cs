@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Security;
 using System.Collections.Generic;
 using System.Resources;
+using System.Text.RegularExpressions;
 
 using MetroFramework.Components;
 using MetroFramework;
@@ -297,6 +298,7 @@ namespace TelvaRia
                 processMC.EnableRaisingEvents = false;
                 processMC.StartInfo = startInfo;
                 processMC.Start();
+                StringReader MomiReader = new StringReader(processMC.StandardOutput.ReadToEnd());
                 processMC.WaitForExit();
 
                 if (File.Exists(AsmFileDir + AsmFileName))
@@ -308,9 +310,9 @@ namespace TelvaRia
 
                 while (true)
                 {
-                    // Output is read only after WaitForExit, so the whole report must fit in the
-                    // redirected stream buffer before the process can finish.
-                    string MomiData = processMC.StandardOutput.ReadLine();
+                    // Output was read in full before WaitForExit, so the report is taken line by
+                    // line from that copy.
+                    string MomiData = MomiReader.ReadLine();
                     if (MomiData == null)
                     {
                         break;
@@ -362,7 +364,7 @@ namespace TelvaRia
                     {
                         // A line containing "error" that is not "0 error" ends the check with a
                         // failure; "0 error" marks the summary line and stops reading.
-                        if (!(MomiData.Contains("0 error")))
+                        if (!Regex.IsMatch(MomiData, @"(?<!\d)0 error"))
                         {
                             if (File.Exists(AsmFileDir + AsmFileName))
                                 File.Delete(AsmFileDir + AsmFileName);
