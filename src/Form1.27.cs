@@ -354,6 +354,7 @@ namespace TelvaRia
             }
             catch
             {
+                if (DnMethod != "Ethernet") _serialPort.Close();
                 MessageBox.Show(DNPort + MsgAccessFail);
             }
 
