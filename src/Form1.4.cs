@@ -404,7 +404,7 @@ namespace TelvaRia
                     "[DS3231_RD]EN", "[DS3231_RD]YEAR  $(B)$(W)$(D)", "[DS3231_RD]MONTH  $(B)$(W)$(D)", "[DS3231_RD]DATE  $(B)$(W)$(D)",
                     "[DS3231_RD]DAY  $(B)$(W)$(D)", "[DS3231_RD]HOUR  $(B)$(W)$(D)", "[DS3231_RD]MINUTE  $(B)$(W)$(D)",
                     "[DS3231_RD]SECOND  $(B)$(W)$(D)"
-                }, 0, 7, new string[] { sANY, sANY, sANY, sANY, sANY, sANY, sANY }, null, y, x, Len, "");
+                }, 0, 7, null, new string[] { sANY, sANY, sANY, sANY, sANY, sANY, sANY }, y, x, Len, "");
                     break;
 
                 case "CINI":
