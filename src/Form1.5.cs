@@ -207,7 +207,7 @@ namespace TelvaRia
                     // value array still matches the five patterns.
                     if (FnStr.Length == 4)
                     {
-                        for (int r = 0; r < FnStr.Length; r++)
+                        for (int r = 0; r < 5; r++)
                         {
                             if (Grid_State[nY, nX + r] != "" && Grid_State[nY, nX + r] != "xLine")
                             {
@@ -328,7 +328,7 @@ namespace TelvaRia
                     // as "".
                     if (FnStr.Length == 3)
                     {
-                        for (int i = 0; i < FnStr.Length; i++)
+                        for (int i = 0; i < 4; i++)
                         {
                             if (Grid_State[nY, nX + i] != "" && Grid_State[nY, nX + i] != "xLine")
                             {
@@ -375,7 +375,7 @@ namespace TelvaRia
                 case "CTD":
                     if (FnStr.Length == 3)
                     {
-                        for (int i = 0; i < FnStr.Length; i++)
+                        for (int i = 0; i < 4; i++)
                         {
                             if (Grid_State[nY, nX + i] != "" && Grid_State[nY, nX + i] != "xLine")
                             {
