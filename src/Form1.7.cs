@@ -779,11 +779,11 @@ namespace TelvaRia
                 if (DT.Owner != null)
                     DT.Owner = this;
             }
-                //폼로드 오류시, 다시 로드시킴
+                //폼로드 오류시, 오류 메시지 표시
             catch
             {
-                // The whole handler runs again with a new EventArgs.
-                Form1_Load(this, new EventArgs());
+                // The error is reported once instead of running the handler again.
+                MessageBox.Show("폼 로드중 오류가 발생하였습니다", ToolName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
         }
