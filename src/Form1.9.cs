@@ -22,7 +22,7 @@ namespace TelvaRia
         /// Paints the whole visible ladder grid into the offscreen bitmap Map_Out, then copies it
         /// onto the form. When IsMonitor is set, it first works out which cells carry power from
         /// the device memory in MT_Point. Every exception in the body is caught below, so a bad
-        /// operand string shows a message box instead of leaving the form unpainted.
+        /// operand string is written to the debug output instead of escaping the paint handler.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -1881,8 +1881,8 @@ namespace TelvaRia
             catch (System.Exception e2)
             {
                 // Any failure in layout, parsing or drawing ends up here. The stack trace is
-                // shown, and the base painting runs so the form still repaints.
-                MessageBox.Show(e2.StackTrace);
+                // written to the debug output, and the base painting runs so the form still repaints.
+                Debug.WriteLine(e2.StackTrace);
                 base.OnPaint(e); // 그리기 유틸리티
             }
         }
