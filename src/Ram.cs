@@ -402,6 +402,10 @@ namespace TelvaRia
         /// </summary>
         private void DataTypeCk_CheckedChanged(object sender, EventArgs e)
         {
+            // Range boxes left empty count as 0 before rescaling.
+            foreach (Control box in new Control[] { EM1Text, EM2Text, ED1Text, ED2Text, EC1Text, EC2Text, ET1Text, ET2Text })
+                if (box.Text == "")
+                    box.Text = "0";
             if (!DataTypeCk.Checked)
             {
                 // Max changes first. Each Text assignment below triggers ReFresh_Data with a mix
