@@ -296,7 +296,7 @@ namespace TelvaRia
         {
             PRegionFrom = int.Parse(PRegionFromBox.Text);
             PRegionToBox.Items.Clear();
-            for (int i = PRegionFrom; i < P_Len / 2; i++)
+            for (int i = PRegionFrom; i < (dataType == 1 ? P_Len / 2 : P_Len); i++)
                 PRegionToBox.Items.Add(i);
         }
 
@@ -305,6 +305,8 @@ namespace TelvaRia
         /// </summary>
         private void PRegionToBox_TextChanged(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(PRegionToBox.Text))
+                return;
             PRegionTo = int.Parse(PRegionToBox.Text);
         }
 
@@ -312,12 +314,14 @@ namespace TelvaRia
         {
             MemoryFrom = int.Parse(MemoryFromBox.Text);
             MemoryToBox.Items.Clear();
-            for (int i = MemoryFrom; i < M_Len / 2; i++)
+            for (int i = MemoryFrom; i < (dataType == 1 ? M_Len / 2 : M_Len); i++)
                 MemoryToBox.Items.Add(i);
         }
 
         private void MemoryToBox_TextChanged(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(MemoryToBox.Text))
+                return;
             MemoryTo = int.Parse(MemoryToBox.Text);
         }
 
@@ -326,12 +330,14 @@ namespace TelvaRia
 
             DataFrom = int.Parse(DataFromBox.Text);
             DataToBox.Items.Clear();
-            for (int i = DataFrom; i < D_Len / 2; i++)
+            for (int i = DataFrom; i < (dataType == 1 ? D_Len / 2 : D_Len); i++)
                 DataToBox.Items.Add(i);
         }
 
         private void DataToBox_TextChanged(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(DataToBox.Text))
+                return;
             DataTo = int.Parse(DataToBox.Text);
         }
 
@@ -339,12 +345,14 @@ namespace TelvaRia
         {
             CodeFrom = int.Parse(CodeFromBox.Text);
             CodeToBox.Items.Clear();
-            for (int i = CodeFrom; i < C_Len / 2; i++)
+            for (int i = CodeFrom; i < (dataType == 1 ? C_Len / 2 : C_Len); i++)
                 CodeToBox.Items.Add(i);
         }
 
         private void CodeToBox_TextChanged(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(CodeToBox.Text))
+                return;
             CodeTo = int.Parse(CodeToBox.Text);
         }
 
@@ -352,12 +360,14 @@ namespace TelvaRia
         {
             TRegionFrom = int.Parse(TRegionFromBox.Text);
             TRegionToBox.Items.Clear();
-            for (int i = TRegionFrom; i < T_Len / 2; i++)
+            for (int i = TRegionFrom; i < (dataType == 1 ? T_Len / 2 : T_Len); i++)
                 TRegionToBox.Items.Add(i);
         }
 
         private void TRegionToBox_TextChanged(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(TRegionToBox.Text))
+                return;
             TRegionTo = int.Parse(TRegionToBox.Text);
         }
 
