@@ -550,12 +550,18 @@ namespace TelvaRia
             try
             {
                 // Throws if the family lacks a Regular style; the catch then tries Bold|Italic. A
-                // family with neither style throws out of the handler.
+                // family with neither style keeps the previous grid font.
                 Main_Grid_Font = new System.Drawing.Font(Grid_Font_Combo.SelectedItem.ToString(), 10);
             }
             catch
             {
-                Main_Grid_Font = new System.Drawing.Font(Grid_Font_Combo.SelectedItem.ToString(), 10, FontStyle.Bold | FontStyle.Italic);
+                try
+                {
+                    Main_Grid_Font = new System.Drawing.Font(Grid_Font_Combo.SelectedItem.ToString(), 10, FontStyle.Bold | FontStyle.Italic);
+                }
+                catch
+                {
+                }
             }
             Paint();
         }  // 폰트 콤보박스의 이벤트(그리드 글꼴)
@@ -570,7 +576,13 @@ namespace TelvaRia
             }
             catch
             {
-                Main_Header_Font = new System.Drawing.Font(Header_Font_Combo.SelectedItem.ToString(), 10, FontStyle.Bold | FontStyle.Italic);
+                try
+                {
+                    Main_Header_Font = new System.Drawing.Font(Header_Font_Combo.SelectedItem.ToString(), 10, FontStyle.Bold | FontStyle.Italic);
+                }
+                catch
+                {
+                }
             }
 
             Paint();
@@ -1155,7 +1167,7 @@ namespace TelvaRia
             this.ApplyBtn.Click += new EventHandler(ApplyBtn_Click);
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.Black;
+            base.BackColor = System.Drawing.Color.Black;
             this.ClientSize = new System.Drawing.Size(422, 250);
             this.ControlBox = false;
             this.Controls.Add(this.ApplyBtn);
