@@ -526,7 +526,7 @@ namespace TelvaRia
                         {
                             string is_hasPin = SymbolGrid[0, i].Value.ToString();
                             int pin_Num = 0;
-                            if (is_hasPin[0] == '@' && int.TryParse(is_hasPin.Remove(0, 1), out pin_Num))
+                            if (is_hasPin.StartsWith("@") && int.TryParse(is_hasPin.Remove(0, 1), out pin_Num))
                             {
                                 SymbolGrid.Rows[i].Cells[0].ErrorText = "";
                                 break;
