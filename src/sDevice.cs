@@ -55,6 +55,7 @@ namespace TelvaRia
             // that back to Main even if the user then cancels.
             if (Main.DeviceName == null || Main.DeviceName == "")//if null
             {
+                DeviceTab.SelectedTab = MPS_TAB;//overlapping prevention
                 MpsDeviceCb.SelectedItem = "MPS-8A4R(T)";
                 Main.DeviceName = "MPS-8A4R(T)";
                 Main.CPU_Name = "MP100";
