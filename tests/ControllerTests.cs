@@ -22,7 +22,7 @@ public sealed class Controller : IDisposable
         Directory.CreateDirectory(Path.GetDirectoryName(Dump));
         File.Delete(Dump);
         string args = Path.Combine(Stubs, "controller.py") + " 0 --dump " + Dump;
-        foreach (string m in mem) args += " --mem " + m;
+        foreach (string m in mem) args += m.StartsWith("--") ? " " + m : " --mem " + m;
         process = Process.Start(new ProcessStartInfo("python3", args) { UseShellExecute = false, RedirectStandardOutput = true });
         Port = int.Parse(process.StandardOutput.ReadLine().Split(':')[1]);
     }
@@ -141,14 +141,26 @@ public class ControllerTests
             Ui.Name(main, 4, 1, "D0");
             Ui.Name(main, 5, 1, "7");
             Ui.Name(main, 4, 3, "D2");
+            Ui.Place(main, 6, 0, Keys.F2, "M4");
+            Ui.Type(main, 6, 2, Keys.Control | Keys.Return, "DEC_HEX");
+            Ui.Name(main, 7, 1, "D0");
+            Ui.Name(main, 7, 3, "D4");
+            // Two unnamed edges, at row 2 column 10 and row 21 column 0, each get a bit of their own.
+            Ui.Place(main, 2, 0, Keys.F2, "M5");
+            Ui.Place(main, 2, 10, Keys.F11, null);
+            Ui.Place(main, 2, 11, Keys.F9, "M7");
+            Ui.Place(main, 21, 0, Keys.F11, null);
+            Ui.Place(main, 21, 1, Keys.F9, "M8");
             main.AsmFileDir = Mps + Path.DirectorySeparatorChar;
             main.AsmFileName = "Transpose.$$$";
             Assert.True(main.Compile(), string.Join("/", Ui.Messages));
+            Assert.NotEqual(main.Grid_Name[2, 10], main.Grid_Name[21, 0]);
             string[] mnemonic = File.ReadAllLines(Path.Combine(Ui.Dir, "Mnemonic.txt")).Where(l => l != "").ToArray();
             Assert.Equal(new[] { "LOAD M0", "OR M1" }, mnemonic.Take(2));
             Assert.Contains(mnemonic, l => l.StartsWith("PE #_EDGE"));
             Assert.Contains("NOT", mnemonic);
             Assert.Contains("CALL ADD_I IN1:D0,IN2:7,OUT:D2", mnemonic);
+            Assert.Contains("CALL DEC_HEX IN:D0,OUT:D4", mnemonic);
             string asm = File.ReadAllText(Path.Combine(Mps, "Transpose.$$$"));
             Assert.Contains("; OR M1\n\tLDS R24, M+0\n\tBST R24, 1", asm);
             Assert.Contains("\tSTS D+4, R16\n\tSTS D+5, R17\n", asm);
@@ -203,6 +215,15 @@ public class ControllerTests
                 Dictionary<int, byte> program = Controller.Hex(Assemble());
                 Assert.All(program, b => Assert.Equal(b.Value, flash[b.Key]));
                 Assert.Equal(0x1000, program.Keys.Min());
+
+                // A controller that runs other firmware is sent no program.
+                using (Controller other = new Controller("--version 0.0.7"))
+                {
+                    other.Link(main);
+                    Ui.Click(main, "DownBtn");
+                    Assert.StartsWith("펌웨어 버전이 다릅니다", Ui.Messages.Last());
+                    Assert.False(File.Exists(other.Dump));
+                }
                 Ui.Close(main);
             });
     }
@@ -250,14 +271,17 @@ public class ControllerTests
                 Ui.Click(main, "펌웨어버전ToolStrip");
                 Assert.Equal("펌웨어 버전은 0.0.8 입니다.", Ui.Messages.Last());
 
-                string package = Path.Combine(Controller.Stubs, "Firmware", "MPSF0.0.8.mpf");
+                // The package with one more record, which runs over a 256-byte page boundary.
+                List<string> lines = File.ReadAllLines(Path.Combine(Controller.Stubs, "Firmware", "MPSF0.0.8.mpf")).ToList();
+                lines.Insert(lines.Count - 1, main.Encrypt(":100BF8000102030405060708090A0B0C0D0E0F1065"));
+                string package = Path.Combine(Path.GetDirectoryName(controller.Dump), "MPSF0.0.8.mpf");
+                File.WriteAllLines(package, lines);
                 Ui.Dialog = Ui.FileDialog(package);
                 Ui.Click(main, "펌웨어다운로드ToolStripMenuItem");
                 Ui.Wait(20000, () => Ui.Messages.Any(m => m.Contains("다운로드를 완료하였습니다")) && !main.PB.Visible);
                 Assert.Contains("다운로드를 완료하였습니다", Ui.Messages.Last());
 
-                string[] lines = File.ReadAllLines(package);
-                int end = Array.FindIndex(lines, l => main.Decrypt(l).Contains(".EQU _FuncEnd"));
+                int end = lines.FindIndex(l => main.Decrypt(l).Contains(".EQU _FuncEnd"));
                 Assert.Equal(lines.Take(end + 1), File.ReadAllLines(map));
                 Dictionary<int, byte> image = Controller.Hex(lines.Skip(end + 1).Select(main.Decrypt));
                 Dictionary<int, byte> flash = Controller.Hex(File.ReadAllLines(controller.Dump));

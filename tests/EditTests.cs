@@ -233,6 +233,15 @@ public class EditTests
             main.vScrollBar1.Value = 0;
             Assert.Equal(0, main.Grid_Head_Number);
 
+            // Scrolled down with the cursor on row 0, Shift+Up and PageUp leave it there.
+            main.Click_Cell_y = 0;
+            main.vScrollBar1.Value = 3;
+            Ui.Key(main, Keys.Shift | Keys.Up);
+            main.vScrollBar1.Value = main.Grid_y_Count;
+            Ui.Key(main, Keys.PageUp);
+            Assert.Equal(0, main.Click_Cell_y);
+            Assert.Empty(Ui.Messages);
+
             // Scrolled right, the grid is drawn from Grid_Zero_x - Grid_Head_Width on; a click on
             // the third column drawn selects that cell.
             main.Width = main.Grid_Zero_x + 8 * main.Grid_Width;

@@ -147,6 +147,11 @@ public class SettingsTests
             ram.Ok_Btn.PerformClick();
             Assert.Contains(main.OverMemory, Ui.Messages);
             Assert.Equal(512, main.M_Len);
+
+            // A retained range left empty counts as 0 when the unit changes.
+            ((TextBox)Ui.Field(ram, "EM1Text")).Text = "";
+            ram.DataTypeCk.Checked = !ram.DataTypeCk.Checked;
+            Assert.Equal("0", ((TextBox)Ui.Field(ram, "EM1Text")).Text);
             ram.Hide();
             Ui.Close(main);
         });
