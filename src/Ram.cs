@@ -379,20 +379,20 @@ namespace TelvaRia
 
 
             // Limits typed input to digits and Backspace, so typed values cannot be negative.
-            MText.KeyPress += new KeyPressEventHandler(TextChanged);
-            DText.KeyPress += new KeyPressEventHandler(TextChanged);
-            CText.KeyPress += new KeyPressEventHandler(TextChanged);
-            TText.KeyPress += new KeyPressEventHandler(TextChanged);
-            UserMemText.KeyPress += new KeyPressEventHandler(TextChanged);
-            EM1Text.KeyPress += new KeyPressEventHandler(TextChanged);
-            EM2Text.KeyPress += new KeyPressEventHandler(TextChanged);
-            ED1Text.KeyPress += new KeyPressEventHandler(TextChanged);
-            ED2Text.KeyPress += new KeyPressEventHandler(TextChanged);
-            EC1Text.KeyPress += new KeyPressEventHandler(TextChanged);
-            EC2Text.KeyPress += new KeyPressEventHandler(TextChanged);
-            ET1Text.KeyPress += new KeyPressEventHandler(TextChanged);
-            ET2Text.KeyPress += new KeyPressEventHandler(TextChanged);
-            TmInterval.KeyPress += new KeyPressEventHandler(TextChanged);
+            MText.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            DText.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            CText.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            TText.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            UserMemText.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            EM1Text.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            EM2Text.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            ED1Text.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            ED2Text.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            EC1Text.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            EC2Text.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            ET1Text.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            ET2Text.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
+            TmInterval.KeyPress += new KeyPressEventHandler(Digits_KeyPress);
         }
 
         /// <summary>
@@ -446,9 +446,9 @@ namespace TelvaRia
         }
 
         /// <summary>
-        /// Filters KeyPress, not TextChanged, despite its name.
+        /// Lets only digits and Backspace into a box.
         /// </summary>
-        private void TextChanged(object sender, KeyPressEventArgs e)
+        private void Digits_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (!char.IsDigit(e.KeyChar) && e.KeyChar != Convert.ToChar(Keys.Back))
             {
