@@ -151,7 +151,7 @@ namespace TelvaRia
         }
 
         //업로드 스레드
-        public void button1_Click()
+        public void Upload()
         {
             try
             {

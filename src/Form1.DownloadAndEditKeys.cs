@@ -390,9 +390,9 @@ namespace TelvaRia
                 // IsDownloading is set back to false right after Start, without waiting for the
                 // thread, so it only covers the thread launch.
                 IsDownloading = true;
-                // button1_Click runs on a separate thread so the UI stays responsive during the
+                // Upload runs on a separate thread so the UI stays responsive during the
                 // transfer.
-                ThreadStart t = new ThreadStart(Dn_Class.button1_Click);
+                ThreadStart t = new ThreadStart(Dn_Class.Upload);
                 Thread T = new Thread(t);
                 T.Start();
                 IsDownloading = false;
