@@ -86,7 +86,7 @@ namespace TelvaRia
                     // If it is not a literal, the name is classified by its address form. A
                     // comparison expression typed "COMP" becomes STR unless this cell is a
                     // contact.
-                    typeCheck2(Name);
+                    OperandTypeCheck(Name);
                     if (IsType == "COMP" && Grid_State[y, x] != "NO" && Grid_State[y, x] != "NOyLine" 
                         && Grid_State[y, x] != "NC" && Grid_State[y, x] != "NCyLine") IsType = "STR";
                 }
@@ -94,7 +94,7 @@ namespace TelvaRia
             catch { IsType = "STR"; }
             #endregion
         }
-        private void typeCheck2(string Name) //비교연산자를 사용할 때 피연산자의 데이터 유형 체크
+        private void OperandTypeCheck(string Name) //비교연산자를 사용할 때 피연산자의 데이터 유형 체크
         {
             #region try{}
             try

@@ -454,11 +454,11 @@ namespace TelvaRia
             }
             else
             {
-                // Anything that is not a literal is loaded with LDS. typeCheck2 may still mark it
+                // Anything that is not a literal is loaded with LDS. OperandTypeCheck may still mark it
                 // numeric; otherwise TypeParse resolves it.
                 IsNum = false;
                 Load_CMD = "LDS ";
-                typeCheck2(Var);
+                OperandTypeCheck(Var);
                 if (IsNum == false)
                 {
                     TypeParse(Var);
