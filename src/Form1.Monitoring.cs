@@ -276,6 +276,14 @@ namespace TelvaRia
             }
         }
         /// <summary>
+        /// Hands an error met on a socket or serial-port thread to MTError on the form's thread.
+        /// </summary>
+        private void MTErrorOnForm(Exception ex)
+        {
+            try { BeginInvoke(new Action(() => MTError(ex))); }
+            catch (System.Exception) { }
+        }
+        /// <summary>
         /// Builds one round of read requests from the cells visible in the grid plus the download
         /// table's entries. It only starts when no requests are pending.
         /// </summary>
@@ -476,10 +484,7 @@ namespace TelvaRia
                 }
             }
             catch (System.Exception ex)
-            {
-                try { BeginInvoke(new Action(() => MTError(ex))); }
-                catch (System.Exception) { }
-            }
+            { MTErrorOnForm(ex); }
 
         }
         private void TcpReceived(IAsyncResult IAR)                              //게이트에서 받은 값
@@ -496,10 +501,7 @@ namespace TelvaRia
                 BeginInvoke(new Action(() => { MT_Rx.AddRange(buf); DataReceived(); }));
             }
             catch (System.Exception ex)
-            {
-                try { BeginInvoke(new Action(() => MTError(ex))); }
-                catch (System.Exception) { }
-            }
+            { MTErrorOnForm(ex); }
         }
         public void _serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)      //데이터 수신
         {
@@ -512,10 +514,7 @@ namespace TelvaRia
                 BeginInvoke(new Action(() => { MT_Rx.AddRange(buf); DataReceived(); }));
             }
             catch (System.Exception ex)
-            {
-                try { BeginInvoke(new Action(() => MTError(ex))); }
-                catch (System.Exception) { }
-            }
+            { MTErrorOnForm(ex); }
         }
         /// <summary>
         /// Parses one reply frame from MT_Rx. A frame is 0x05, a length byte n, the address low
