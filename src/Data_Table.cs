@@ -33,7 +33,7 @@ namespace TelvaRia
         /// poll requests.
         /// </summary>
         public List<byte> MT_Type = new List<byte>();
-        public List<byte> MT_Byte = new List<byte>();
+        public List<int> MT_Byte = new List<int>();
         public List<byte> MT_Len = new List<byte>();
 
         public List<byte> Get_MT_Type
@@ -41,7 +41,7 @@ namespace TelvaRia
             get { return MT_Type; }
         }
 
-        public List<byte> Get_MT_Adr
+        public List<int> Get_MT_Adr
         {
             get { return MT_Byte; }
         }
@@ -305,8 +305,9 @@ namespace TelvaRia
                         if (DGV[1, e.RowIndex].Value.ToString().ToUpper() == Symbol[i].ToUpper())
                         {
                             // Writing the address this way does not raise CellEndEdit, so the
-                            // format column is not recomputed here.
+                            // address is checked here, which sets its format and error anew.
                             DGV[0, e.RowIndex].Value = Symbol_Address[i];
+                            DGV_CellEndEdit(sender, new DataGridViewCellEventArgs(0, e.RowIndex));
                             DGV[1, e.RowIndex].Style.ForeColor = TextColor;
                             DGV[1, e.RowIndex].ErrorText = "";
                             find = true;
@@ -398,6 +399,7 @@ namespace TelvaRia
                         }
                         catch
                         {
+                            Main._serialPort.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(Main._serialPort_DataReceived);
                             MessageBox.Show(Main.DNPort + " " + Main.MsgAccessFail, Main.ToolName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
@@ -415,24 +417,29 @@ namespace TelvaRia
                 MT_Len.Clear();
                 for (int i = 0; i < DGV.RowCount; i++)
                 {
+                    // A row with no address keeps its place in the lists with a type 0 entry,
+                    // which is not polled, so the lists stay in grid row order.
                     if (DGV[0, i].Value == null)
+                    {
+                        MT_Type.Add(0); MT_Byte.Add(0); MT_Len.Add(0);
                         continue;
+                    }
                     if (DGV[0, i].ErrorText == "" && DGV[1, i].ErrorText == "") 
                     {
                         if (Main.TypeData == 1)
                         {
                             data d = new data();
                             d = tableParse(DGV[0, i].Value.ToString());
-                            // If a row fails to parse at this stage, the serial port is closed and
-                            // the method returns. TableBusy and IsMonitor stay set.
+                            // If a row fails to parse at this stage, monitoring is stopped again
+                            // as the button stops it, and the method returns.
                             if (!d.normal)
                             {
-                                if(Main._serialPort.IsOpen)
-                                    Main._serialPort.Close();
+                                TableBusy = false;
+                                Menu_Monitor_Click(sender, e);
                                 return;
                             }
                             MT_Type.Add((byte)d.inDex);
-                            MT_Byte.Add(byte.Parse(d.nByte));
+                            MT_Byte.Add(int.Parse(d.nByte));
                             // Read lengths in bytes: 1 for BIT and BYTE, 2 for WORD, and 4 for
                             // anything else (DWORD).
                             if (d.type == "BIT" || d.type == "BYTE")
@@ -459,15 +466,15 @@ namespace TelvaRia
                             {
                                 string temp = DGV[0, i].Value.ToString();
                                 // A bit address such as "M123" drops the area letter and the bit
-                                // digit, leaving byte 12. byte.Parse throws for anything over 255.
-                                MT_Byte.Add(byte.Parse(temp.Remove(temp.Length - 1, 1).Remove(0, 1)));
+                                // digit, leaving byte 12.
+                                MT_Byte.Add(int.Parse(temp.Remove(temp.Length - 1, 1).Remove(0, 1)));
                                 MT_Len.Add(1);
                             }
                             else
                             {
                                 // Non-bit addresses drop a two-character prefix before the byte
                                 // number.
-                                MT_Byte.Add(byte.Parse(DGV[0, i].Value.ToString().Remove(0, 2)));
+                                MT_Byte.Add(int.Parse(DGV[0, i].Value.ToString().Remove(0, 2)));
                                 if (DGV[2, i].Value.ToString() == "BYTE")
                                     MT_Len.Add(1);
                                 else if (DGV[2, i].Value.ToString() == "WORD")
@@ -637,11 +644,11 @@ namespace TelvaRia
                     string txt = "";
                     for (int i = 0; i < DGV.RowCount; i++)
                     {
-                        // Saving stops at the first row with no address, so rows after a gap are
-                        // not written.
+                        // A row with no address is left out, and the rows after it are still
+                        // written.
                         if (DGV[0, i].Value == null)
                         {
-                            break;
+                            continue;
                         }
                         txt += DGV[0, i].Value + ",";
                     }
@@ -1090,6 +1097,22 @@ namespace TelvaRia
                 }
                 else
                 {
+                    // The width comes from the name as OperandTypeCheck reads it: M123 is bit 3
+                    // of byte 12, and MW12, MD12 and MB12 are a word, dword and byte at byte 12.
+                    // A name of none of these forms is not an address.
+                    int n;
+                    if (Name[0] == '@' || Name[0] == '#' && !Name.StartsWith("##")) D.type = "BIT";
+                    else if (Name.StartsWith("###")) D.type = "DWORD";
+                    else if (Name.StartsWith("##")) D.type = "WORD";
+                    else if (int.TryParse(Name.Remove(0, 1), out n) && Name.Length > 2) D.type = "BIT";
+                    else if (Name[1] == 'W') D.type = "WORD";
+                    else if (Name[1] == 'D') D.type = "DWORD";
+                    else if (Name[1] == 'B') D.type = "BYTE";
+                    else
+                    {
+                        D.normal = false;
+                        return D;
+                    }
                     // In this format every area also fills byte1 to byte3 as consecutive offsets
                     // after byte0, whatever the width.
                     if (Name[0] == 'P')

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -143,6 +144,12 @@ namespace TelvaRia
                 {
 
                     int[,] GoLeft = { { DMemoryList[i][0, 0], DMemoryList[i][0, 1] - 1 } };
+                    // Nothing lies left of column 0, so a cell there cannot move.
+                    if (GoLeft[0, 1] < 0)
+                    {
+                        IsBlocked = true;
+                        break;
+                    }
 
                     // A left neighbour that is itself in the group moves too, so only a neighbour
                     // outside the group can block the shift.
@@ -603,10 +610,10 @@ namespace TelvaRia
                                         Grid_Head_Number = i;
                                         if (Grid_Head_Number > vScrollBar1.Maximum) vScrollBar1.Maximum = Grid_Head_Number;
                                         vScrollBar1.Value = Grid_Head_Number;
-                                        // In case-insensitive mode the replace runs on the
-                                        // lowercased name, so the search text matches regardless
-                                        // of case.
-                                        Grid_Name[i, j] = Grid_Name[i, j].ToLower().Replace(Finder_Form.Find_Combo.Text.ToLower(), Finder_Form.Change_combo.Text);
+                                        // In case-insensitive mode the search text matches
+                                        // regardless of case, and the rest of the name keeps its
+                                        // own.
+                                        Grid_Name[i, j] = Regex.Replace(Grid_Name[i, j], Regex.Escape(Finder_Form.Find_Combo.Text), Finder_Form.Change_combo.Text.Replace("$", "$$"), RegexOptions.IgnoreCase);
                                         IsInvalidata = true;
                                         Invalidate();
                                         return;
@@ -693,7 +700,7 @@ namespace TelvaRia
                                         Grid_Head_Number = i;
                                         if (Grid_Head_Number > vScrollBar1.Maximum) vScrollBar1.Maximum = Grid_Head_Number;
                                         vScrollBar1.Value = Grid_Head_Number;
-                                        Grid_Name[i, j] = Grid_Name[i, j].ToLower().Replace(Finder_Form.Find_Combo.Text.ToLower(), Finder_Form.Change_combo.Text);
+                                        Grid_Name[i, j] = Regex.Replace(Grid_Name[i, j], Regex.Escape(Finder_Form.Find_Combo.Text), Finder_Form.Change_combo.Text.Replace("$", "$$"), RegexOptions.IgnoreCase);
                                         IsInvalidata = true;
                                         Invalidate(); 
                                         return;

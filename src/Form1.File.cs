@@ -678,7 +678,7 @@ namespace TelvaRia
                             {
                                 // Unlike the other grid records, a bad symbol triplet is skipped
                                 // quietly here instead of stopping the load.
-                                Grid_Symbol[int.Parse(data[i]), int.Parse(data[i + 1])] = data[i + 2];
+                                Grid_Symbol[int.Parse(data[i]), int.Parse(data[i + 1])] = data[i + 2].Replace("$$.", ",");
                             }
                             catch
                             {
@@ -746,7 +746,7 @@ namespace TelvaRia
                         // FnWrite3 pairs them by index, so they must have the same length and
                         // order.
                         Symbol.Clear();
-                        for (int i = 0; i < data.Length; i++) Symbol.Add(data[i]);
+                        for (int i = 0; i < data.Length; i++) Symbol.Add(data[i].Replace("$$.", ","));
                     }
                     else if (all_data[j_a1].StartsWith("Define SymbolAddress"))
                     {
@@ -762,7 +762,7 @@ namespace TelvaRia
                         if (all_data[j_a1] == "") continue;
                         string[] data = all_data[j_a1].Split(',');
                         Symbol_Comment.Clear();
-                        for (int i = 0; i < data.Length; i++) Symbol_Comment.Add(data[i]);
+                        for (int i = 0; i < data.Length; i++) Symbol_Comment.Add(data[i].Replace("$$.", ","));
                     }
                     else if (all_data[j_a1].StartsWith("File End"))
                     {

@@ -242,8 +242,8 @@ namespace TelvaRia
                 mnemonic.WriteLine("NEG IN:" + Grid_Name[y + 1, x - 1]
                     + ",OUT:" + Grid_Name[y + 1, x + 1]);
             else if (Grid_State[y, x] == "[I2C_STA]EN")
-                mnemonic.WriteLine("I2C_STA ADR:" + Grid_Name[y + 1, x - 1],
-                    (object)Grid_Name[y + 2, x - 1]);
+                mnemonic.WriteLine("I2C_STA ADR:" + Grid_Name[y + 1, x - 1]
+                    + ",READ:" + Grid_Name[y + 2, x - 1]);
             else if (Grid_State[y, x] == "[I2C_STP]EN")
                 mnemonic.WriteLine("I2C_STP");
             else if (Grid_State[y, x] == "[I2C_ADR]EN")

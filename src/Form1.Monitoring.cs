@@ -119,6 +119,7 @@ namespace TelvaRia
                         }
                         catch (System.Exception)
                         {
+                            _serialPort.DataReceived -= _serialPort_DataReceived;
                             MessageBox.Show(DNPort + MsgAccessFail, "TELVARIA", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }

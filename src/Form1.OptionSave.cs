@@ -313,7 +313,7 @@ namespace TelvaRia
                         for (int x = 0; x <= Grid_x_Max; x++)
                         {
                             if (Grid_Symbol[y, x] != "")
-                                dat2 += y.ToString() + "," + x.ToString() + "," + Grid_Symbol[y, x].ToString() + ",";
+                                dat2 += y.ToString() + "," + x.ToString() + "," + Grid_Symbol[y, x].ToString().Replace(",", "$$.") + ",";
                         }
                     }
                     if (dat2.Length > 0)
@@ -359,9 +359,10 @@ namespace TelvaRia
                     dat += ("$$/Define SymbolName");
                     dat2 = "";
                     // Names, addresses and comments are saved as three separate lists. The reader
-                    // has to pair them by index, so their order must stay aligned.
+                    // has to pair them by index, so their order must stay aligned. Commas inside
+                    // names and comments are stored as "$$.", as in the grid text.
                     for (int i = 0; i < Symbol.Count; i++)
-                        dat2 += Symbol[i] + ",";
+                        dat2 += Symbol[i].Replace(",", "$$.") + ",";
                     if (dat2.Length > 0)
                         dat += (dat2.Remove(dat2.Length - 1));
 
@@ -375,7 +376,7 @@ namespace TelvaRia
                     dat += ("$$/Define SymbolComment");
                     dat2 = "";
                     for (int i = 0; i < Symbol_Comment.Count; i++)
-                        dat2 += Symbol_Comment[i] + ",";
+                        dat2 += Symbol_Comment[i].Replace(",", "$$.") + ",";
                     if (dat2.Length > 0)
                         dat += (dat2.Remove(dat2.Length - 1));
 

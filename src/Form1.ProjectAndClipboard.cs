@@ -200,7 +200,7 @@ namespace TelvaRia
                     this.Func_Add();
                     // Rows are shifted bottom-up so that each source row is read before it is
                     // overwritten.
-                    for (num15 = this.Grid_End; num15 > this.Click_Cell_y; num15--)
+                    for (num15 = this.Grid_End; num15 > num13; num15--)
                     {
                         num18 = 0;
                         while (num18 < this.Grid_x_Count)
@@ -366,6 +366,7 @@ namespace TelvaRia
                 // The undo ring is cleared as a whole so that no old group length can be replayed
                 // into the new project.
                 this.Undo_Index = 0;
+                this.Redo_Cnt = 0;
                 Array.Clear(this.UndoLength, 0, this.UndoLength.Length);
                 Array.Clear(this.UndoCMD, 0, this.UndoCMD.Length);
                 Array.Clear(this.UndoPosX, 0, this.UndoPosX.Length);
@@ -923,10 +924,12 @@ namespace TelvaRia
                         {
                             this.Grid_State[list2[k], list[k]] = "";
                         }
+                        // A cell that held a name is checked again once it is emptied.
+                        bool named = this.Grid_Name[list2[k], list[k]] != "";
                         this.Grid_Name[list2[k], list[k]] = "";
                         this.Grid_Symbol[list2[k], list[k]] = "";
                         this.Grid_Height_BF[list2[k], list[k]] = this.Grid_Default_Height;
-                        if (this.Grid_Name[list2[k], list[k]] != "")
+                        if (named)
                         {
                             this.Point_Name_Change(list2[k], list[k], "CHECK");
                         }

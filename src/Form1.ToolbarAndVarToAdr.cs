@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Media;
+using System.Text.RegularExpressions;
 
 using Microsoft.Win32;
 
@@ -60,12 +61,12 @@ namespace TelvaRia
                                             // Value exceeds Maximum.
                                             if (Grid_Head_Number > vScrollBar1.Maximum) vScrollBar1.Maximum = Grid_Head_Number;
                                             vScrollBar1.Value = Grid_Head_Number;
-                                            // In case-insensitive mode the whole cell is
-                                            // lowercased before replacing, so untouched parts come
-                                            // out lowercase too. For example, "X1_ON" with find
-                                            // "on" and replace "OFF" gives "x1_OFF". The
-                                            // replacement text is inserted exactly as typed.
-                                            Grid_Name[i, j] = Grid_Name[i, j].ToLower().Replace(Finder_Form.Find_Combo.Text.ToLower(), Finder_Form.Change_combo.Text);
+                                            // In case-insensitive mode the match ignores case and
+                                            // the rest of the name keeps its own. For example,
+                                            // "X1_ON" with find "on" and replace "OFF" gives
+                                            // "X1_OFF". The replacement text is inserted exactly
+                                            // as typed.
+                                            Grid_Name[i, j] = Regex.Replace(Grid_Name[i, j], Regex.Escape(Finder_Form.Find_Combo.Text), Finder_Form.Change_combo.Text.Replace("$", "$$"), RegexOptions.IgnoreCase);
                                             // IsInvalidata with Invalidate asks the paint pass to
                                             // redraw the grid with the new text.
                                             IsInvalidata = true;
@@ -168,7 +169,7 @@ namespace TelvaRia
                                             Grid_Head_Number = i;
                                             if (Grid_Head_Number > vScrollBar1.Maximum) vScrollBar1.Maximum = Grid_Head_Number;
                                             vScrollBar1.Value = Grid_Head_Number;
-                                            Grid_Name[i, j] = Grid_Name[i, j].ToLower().Replace(Finder_Form.Find_Combo.Text.ToLower(), Finder_Form.Change_combo.Text);
+                                            Grid_Name[i, j] = Regex.Replace(Grid_Name[i, j], Regex.Escape(Finder_Form.Find_Combo.Text), Finder_Form.Change_combo.Text.Replace("$", "$$"), RegexOptions.IgnoreCase);
                                             IsInvalidata = true;
                                             Founded = true;
                                             this.Invalidate();

@@ -99,8 +99,8 @@ namespace TelvaRia
                 // prefix. An address is listed only if the text after its prefix parses as a plain
                 // number. That parse also keeps the one-letter passes from listing two-letter
                 // addresses: "DD5" starts with "D", but "D5" does not parse. Addresses with any
-                // other prefix are not listed. A comment is set last, so a shorter Symbol_Comment
-                // list leaves it empty and keeps the row.
+                // other prefix are listed after them. A comment is set last, so a shorter
+                // Symbol_Comment list leaves it empty and keeps the row.
                 if (Main.TypeData == 1)
                 {
                     for (int i = 0; i < Main.Symbol.Count; i++)
@@ -388,6 +388,17 @@ namespace TelvaRia
                         }
                         catch { }
                     }
+                    // Addresses that no pass above lists, such as DP0 or @12, follow in list
+                    // order, so that OK keeps them.
+                    for (int i = 0; i < Main.Symbol.Count && i < Main.Symbol_Address.Count; i++)
+                    {
+                        bool listed = false;
+                        for (int j = 0; j < is_Valid; j++)
+                            if (Main.Symbol_Address[i].Equals(SymbolGrid[0, j].Value)) listed = true;
+                        if (listed) continue;
+                        SymbolGrid.Rows.Add(Main.Symbol_Address[i], Main.Symbol[i], i < Main.Symbol_Comment.Count ? Main.Symbol_Comment[i] : "");
+                        is_Valid++;
+                    }
                 }
                 else
                 {
@@ -592,7 +603,7 @@ namespace TelvaRia
                 }
 
                 // From here on, Main's lists are rebuilt from the grid alone. Anything not shown
-                // in the grid, such as addresses skipped during Load, is not kept.
+                // in the grid is not kept.
                 Main.Symbol.Clear();
                 Main.Symbol_Address.Clear();
                 Main.Symbol_Comment.Clear();

@@ -145,6 +145,10 @@ public class ControllerTests
             Ui.Type(main, 6, 2, Keys.Control | Keys.Return, "DEC_HEX");
             Ui.Name(main, 7, 1, "D0");
             Ui.Name(main, 7, 3, "D4");
+            Ui.Place(main, 9, 0, Keys.F2, "M6");
+            Ui.Type(main, 9, 2, Keys.Control | Keys.Return, "I2C_STA");
+            Ui.Name(main, 10, 1, "D6");
+            Ui.Name(main, 11, 1, "M9");
             // Two unnamed edges, at row 2 column 10 and row 21 column 0, each get a bit of their own.
             Ui.Place(main, 2, 0, Keys.F2, "M5");
             Ui.Place(main, 2, 10, Keys.F11, null);
@@ -161,6 +165,7 @@ public class ControllerTests
             Assert.Contains("NOT", mnemonic);
             Assert.Contains("CALL ADD_I IN1:D0,IN2:7,OUT:D2", mnemonic);
             Assert.Contains("CALL DEC_HEX IN:D0,OUT:D4", mnemonic);
+            Assert.Contains("CALL I2C_STA ADR:D6,READ:M9", mnemonic);
             string asm = File.ReadAllText(Path.Combine(Mps, "Transpose.$$$"));
             Assert.Contains("; OR M1\n\tLDS R24, M+0\n\tBST R24, 1", asm);
             Assert.Contains("\tSTS D+4, R16\n\tSTS D+5, R17\n", asm);
@@ -352,25 +357,36 @@ public class ControllerTests
             Form1 main = Ladder();
             int d = (int)Ui.Field(main, "D_Adr"), m = (int)Ui.Field(main, "M_Adr");
             // M12 is bit 4 of M's byte 1, as the compile and the ladder's monitoring take it.
-            using (Controller controller = new Controller((d + 2).ToString() + "=3930", (m + 1).ToString() + "=10"))
+            using (Controller controller = new Controller((d + 2).ToString() + "=3930", (m + 1).ToString() + "=10", (d + 400).ToString() + "=D204"))
             {
                 controller.Link(main);
                 Ui.Click(main, "DataTable_Menu");
                 Data_Table table = Ui.Open<Data_Table>();
-                string[] names = { "D1", "M12", "M14" };
+                // D200 lies past byte 255 of its area, and a blank row stands above M12.
+                string[] names = { "D1", null, "M12", "M14", "D200" };
                 for (int i = 0; i < names.Length; i++)
                 {
                     table.DGV.Rows.Add();
                     table.DGV[0, i].Value = names[i];
-                    Ui.Call(table.DGV, "OnCellEndEdit", new DataGridViewCellEventArgs(0, i));
+                    if (names[i] != null) Ui.Call(table.DGV, "OnCellEndEdit", new DataGridViewCellEventArgs(0, i));
                 }
                 Ui.Click(table, "Menu_Monitor");
-                Ui.Wait(3000, () => Convert.ToString(table.DGV[3, 0].Value) == "12345");
+                Ui.Wait(3000, () => Convert.ToString(table.DGV[3, 4].Value) == "1234");
                 Assert.Equal("12345", Convert.ToString(table.DGV[3, 0].Value));
-                Assert.Equal("TRUE", table.DGV[3, 1].Value);
-                Assert.Equal("FALSE", table.DGV[3, 2].Value);
+                Assert.Equal("TRUE", table.DGV[3, 2].Value);
+                Assert.Equal("FALSE", table.DGV[3, 3].Value);
+                Assert.Equal("1234", Convert.ToString(table.DGV[3, 4].Value));
                 Assert.True(Drawn(table.DGV, 0, 0) && Drawn(table.DGV, 3, 0));
                 Assert.False(Drawn(table.DGV, 1, 0));
+                Ui.Click(table, "Menu_Monitor");
+
+                // A row that no longer reads as an address stops the start again.
+                main.TypeData = 0;
+                table.DGV[0, 1].Value = "MW2";
+                Ui.Call(table.DGV, "OnCellEndEdit", new DataGridViewCellEventArgs(0, 1));
+                main.TypeData = 1;
+                Ui.Click(table, "Menu_Monitor");
+                Assert.False(table.IsMonitor || table.TableBusy || main.MT_Tick.Enabled);
                 Ui.Close(main);
             }
         });

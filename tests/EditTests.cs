@@ -110,6 +110,25 @@ public class EditTests
             Assert.Equal("M7", main.Grid_Name[0, 0]);
             Assert.Equal("", main.Grid_Name[0, 1]);
             Assert.Equal("", main.Grid_State[0, 1]);
+
+            // A line insert redone after a click on another row inserts at its own row again.
+            Ui.Place(main, 1, 0, Keys.F2, "M2");
+            Select(main, 1, 0);
+            Ui.Key(main, Keys.Control | Keys.L);
+            Ui.Key(main, Keys.Control | Keys.Z);
+            Assert.Equal("M2", main.Grid_Name[1, 0]);
+            Select(main, 0, 0);
+            Ui.Key(main, Keys.Control | Keys.Y);
+            Assert.Equal("M7", main.Grid_Name[0, 0]);
+            Assert.Equal("M2", main.Grid_Name[2, 0]);
+
+            // A new project leaves nothing to redo.
+            Ui.Key(main, Keys.Control | Keys.Z);
+            Ui.Reply = DialogResult.No;
+            Ui.Click(main, "새프로젝트");
+            Ui.Messages.Clear();
+            Ui.Key(main, Keys.Control | Keys.Y);
+            Assert.Empty(Ui.Messages);
             Ui.Close(main);
         });
     }
@@ -147,6 +166,14 @@ public class EditTests
             Ui.Click(main, "삭제DToolStripMenuItem");
             Assert.Equal("", main.Grid_State[0, 0]);
             Assert.Equal("", main.Grid_Name[0, 0]);
+
+            // The emptied cell of a wrong name is checked again and loses its mark.
+            bool[,] used = (bool[,])Ui.Field(main, "IsUse");
+            Ui.Place(main, 5, 0, Keys.F2, "M00");
+            Assert.False(used[5, 0]);
+            Select(main, 5, 0);
+            Ui.Click(main, "삭제DToolStripMenuItem");
+            Assert.True(used[5, 0]);
             Ui.Close(main);
         });
     }
@@ -189,6 +216,16 @@ public class EditTests
             Ui.Key(main, Keys.Control | Keys.Insert);
             Assert.Equal("Coil", main.Grid_State[3, last]);
             Assert.Equal("M7", main.Grid_Name[3, last]);
+
+            // In column 0 a contact with a branch line down is deleted, and its line stays.
+            Ui.Place(main, 5, 0, Keys.F2, "M3");
+            Ui.Place(main, 5, 0, Keys.F6, null);
+            Ui.Place(main, 6, 0, Keys.F2, "M4");
+            Select(main, 5, 0);
+            Ui.Key(main, Keys.Control | Keys.Delete);
+            Assert.Empty(Ui.Messages);
+            Assert.Equal("yLine", main.Grid_State[5, 0]);
+            Assert.Equal("M4", main.Grid_Name[6, 0]);
             Ui.Close(main);
         });
     }
@@ -300,6 +337,17 @@ public class EditTests
             finder.Find_Combo.Text = "M1";
             finder.Find_btn.PerformClick();
             Assert.Contains(main.NotFound, Ui.Messages);
+
+            // Without regard to case only the match is replaced, and the rest keeps its case.
+            Ui.Place(main, 3, 0, Keys.F2, "Run_M1");
+            Ui.Place(main, 4, 0, Keys.F2, "Go_M1");
+            main.Click_Cell_y = 2;
+            finder.Find_Combo.Text = "m1";
+            finder.Change_combo.Text = "M9";
+            finder.Change_btn.PerformClick();
+            Assert.Equal("Run_M9", main.Grid_Name[3, 0]);
+            finder.All_Change_btn.PerformClick();
+            Assert.Equal("Go_M9", main.Grid_Name[4, 0]);
             finder.Close();
             Ui.Close(main);
         });

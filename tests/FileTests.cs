@@ -46,6 +46,10 @@ public class FileTests
         {
             Ui.Clean();
             Form1 main = Ui.Start();
+            // Symbols whose name and comment hold a comma come back whole and paired.
+            main.Symbol.AddRange(new[] { "Run, A", "STOP" });
+            main.Symbol_Address.AddRange(new[] { "M0", "M2" });
+            main.Symbol_Comment.AddRange(new[] { "Start, green", "Stop" });
             Rung(main, 0, "M0", "M1");
             Rung(main, 1, "M2", "M3");
             Ui.Dialog = Ui.FileDialog(path);
@@ -58,6 +62,9 @@ public class FileTests
             Ui.Key(main, Keys.Control | Keys.O);
             Assert.Equal("M2", main.Grid_Name[1, 0]);
             Assert.Equal("Coil", main.Grid_State[1, 5]);
+            Assert.Equal(new[] { "Run, A", "STOP" }, main.Symbol.ToArray());
+            Assert.Equal(new[] { "Start, green", "Stop" }, main.Symbol_Comment.ToArray());
+            Assert.Equal("Run, A", main.Grid_Symbol[0, 0]);
 
             // Save writes the open project again without asking for a name.
             Ui.Name(main, 1, 0, "M4");

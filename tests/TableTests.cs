@@ -43,19 +43,23 @@ public class TableTests
             Assert.Empty(main.Symbol);
 
             grid.Rows.RemoveAt(1);
+            Cell(grid, 1, 0, "@12");
+            Cell(grid, 1, 1, "BEEP");
             ((Button)Ui.Field(table, "OK_Btn")).PerformClick();
-            Assert.Equal(new[] { "START" }, main.Symbol.ToArray());
-            Assert.Equal(new[] { "M0" }, main.Symbol_Address.ToArray());
+            Assert.Equal(new[] { "START", "BEEP" }, main.Symbol.ToArray());
+            Assert.Equal(new[] { "M0", "@12" }, main.Symbol_Address.ToArray());
             Assert.Equal("START", main.Grid_Symbol[0, 0]);
             table.Close();
 
-            // Reopened, the table shows the comment, and its OK keeps it.
+            // Reopened, the table shows the comment and the address of no listed prefix, and its
+            // OK keeps both.
             Ui.Click(main, "심볼테이블ToolStripMenuItem");
             table = Ui.Open<Symbol_Table>();
             grid = (DataGridView)Ui.Field(table, "SymbolGrid");
             Assert.Equal("Start button", grid[2, 0].Value);
             ((Button)Ui.Field(table, "OK_Btn")).PerformClick();
-            Assert.Equal(new[] { "Start button" }, main.Symbol_Comment.ToArray());
+            Assert.Equal(new[] { "Start button", "" }, main.Symbol_Comment.ToArray());
+            Assert.Equal(new[] { "M0", "@12" }, main.Symbol_Address.ToArray());
             table.Close();
             Ui.Close(main);
         });
@@ -88,6 +92,8 @@ public class TableTests
         Ui.Run(() =>
         {
             Form1 main = Start();
+            main.Symbol.Add("LAMP");
+            main.Symbol_Address.Add("D3");
             Ui.Click(main, "DataTable_Menu");
             Data_Table table = Ui.Open<Data_Table>();
             Cell(table.DGV, 0, 0, "D0");
@@ -96,6 +102,11 @@ public class TableTests
             Assert.Equal("WORD", table.DGV[2, 0].Value);
             Assert.Equal("BIT", table.DGV[2, 1].Value);
             Assert.Equal("Wrong Name", table.DGV[0, 2].ErrorText);
+            // A symbol typed on the wrong row gives its address, and that address is checked.
+            Cell(table.DGV, 2, 1, "LAMP");
+            Assert.Equal("D3", table.DGV[0, 2].Value);
+            Assert.Equal("WORD", table.DGV[2, 2].Value);
+            Assert.Equal("", table.DGV[0, 2].ErrorText);
 
             // An address typed into the blank last row, as a user does, is accepted.
             table.DGV.CurrentCell = table.DGV[0, table.DGV.NewRowIndex];
@@ -109,14 +120,24 @@ public class TableTests
             Assert.Equal("", table.DGV[0, 3].ErrorText);
             table.DGV.Rows.RemoveAt(3);
 
+            // A blank row inserted with the Insert key is left out, and the rows after it kept.
+            table.DGV.CurrentCell = table.DGV[0, 1];
+            Ui.Call(table, "ProcessCmdKey", Message.Create(table.Handle, 0x100, System.IntPtr.Zero, System.IntPtr.Zero), Keys.Insert);
             Ui.Dialog = Ui.FileDialog(path);
             Ui.Click(table, "DtSaveBtn");
-            Assert.Equal("D0,M12,nothing", File.ReadAllText(path));
+            Assert.Equal("D0,M12,D3", File.ReadAllText(path));
             Ui.Click(table, "DtNewBtn");
             Assert.Null(table.DGV[0, 0].Value);
             Ui.Click(table, "DtOpenBtn");
             Assert.Equal("M12", table.DGV[0, 1].Value);
             Assert.Equal("BIT", table.DGV[2, 1].Value);
+
+            // In byte addressing the name gives the width: bit 3 of byte 12, a word at byte 12.
+            main.TypeData = 0;
+            Cell(table.DGV, 0, 0, "M123");
+            Cell(table.DGV, 1, 0, "MW12");
+            Assert.Equal("BIT", table.DGV[2, 0].Value);
+            Assert.Equal("WORD", table.DGV[2, 1].Value);
             table.Hide();
             Ui.Close(main);
         });
