@@ -370,6 +370,15 @@ public class ControllerTests
                     table.DGV[0, i].Value = names[i];
                     if (names[i] != null) Ui.Call(table.DGV, "OnCellEndEdit", new DataGridViewCellEventArgs(0, i));
                 }
+                // A row that no longer reads as an address when monitoring starts stops it again.
+                main.TypeData = 0;
+                table.DGV[0, 5].Value = "MW2";
+                Ui.Call(table.DGV, "OnCellEndEdit", new DataGridViewCellEventArgs(0, 5));
+                main.TypeData = 1;
+                Ui.Click(table, "Menu_Monitor");
+                Assert.False(table.IsMonitor || table.TableBusy || main.MT_Tick.Enabled);
+                table.DGV.Rows.RemoveAt(5);
+
                 Ui.Click(table, "Menu_Monitor");
                 Ui.Wait(3000, () => Convert.ToString(table.DGV[3, 4].Value) == "1234");
                 Assert.Equal("12345", Convert.ToString(table.DGV[3, 0].Value));
@@ -378,15 +387,6 @@ public class ControllerTests
                 Assert.Equal("1234", Convert.ToString(table.DGV[3, 4].Value));
                 Assert.True(Drawn(table.DGV, 0, 0) && Drawn(table.DGV, 3, 0));
                 Assert.False(Drawn(table.DGV, 1, 0));
-                Ui.Click(table, "Menu_Monitor");
-
-                // A row that no longer reads as an address stops the start again.
-                main.TypeData = 0;
-                table.DGV[0, 1].Value = "MW2";
-                Ui.Call(table.DGV, "OnCellEndEdit", new DataGridViewCellEventArgs(0, 1));
-                main.TypeData = 1;
-                Ui.Click(table, "Menu_Monitor");
-                Assert.False(table.IsMonitor || table.TableBusy || main.MT_Tick.Enabled);
                 Ui.Close(main);
             }
         });
